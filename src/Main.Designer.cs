@@ -203,6 +203,7 @@ namespace SSD_Main
             this.ribbon1.OrbDropDown.MenuItems.Add(this.ribbonOrbMenuItem7);
             this.ribbon1.OrbDropDown.MenuItems.Add(this.ribbonOrbMenuItem8);
             this.ribbon1.OrbDropDown.MenuItems.Add(this.ribbonOrbMenuItem3);
+            this.ribbon1.OrbDropDown.OptionItems.Add(this.ribbonOrbOptionButton1);
             this.ribbon1.OrbDropDown.Name = "";
             this.ribbon1.OrbDropDown.Size = new System.Drawing.Size(527, 336);
             this.ribbon1.OrbDropDown.TabIndex = 0;

@@ -68,7 +68,7 @@ namespace SSD_Main
             ac_status = new List<int>();
             id = new List<int>();
 
-            connStr = "server=203.0.113.10;user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
+            connStr = "server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
 
             getSDienst();
 
@@ -241,7 +241,7 @@ namespace SSD_Main
                     }
                     OpenPop.Pop3.Pop3Client client = new OpenPop.Pop3.Pop3Client();
                     // Connect to the server
-                    client.Connect("pop3.strato.de", 995, true);
+                    client.Connect(Properties.Settings.Default.pop3_server, 995, true);
                     // Authenticate ourselves towards the server
                     client.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
                     // Get the number of messages in the inbox
@@ -833,7 +833,7 @@ namespace SSD_Main
             {
                 string uids = (string)ud;
 
-                SmtpClient client = new SmtpClient("smtp.strato.de");
+                SmtpClient client = new SmtpClient(Properties.Settings.Default.smtp_server);
                 client.EnableSsl = true;
                 client.UseDefaultCredentials = false;
                 System.Net.NetworkCredential netCred = new System.Net.NetworkCredential("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
@@ -872,7 +872,7 @@ namespace SSD_Main
             {
                 SSD_Main.log.Logging log = new Logging();
                 log.write("Rufe Sonderdienstplan ab", false, "sonderdienstplan.cs");
-                string connStr = "server=203.0.113.10;user=root;database=" + SSD_Main.Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
+                string connStr = "server=" + SSD_Main.Properties.Settings.Default.db_server + ";user=root;database=" + SSD_Main.Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
                 MySqlConnection conn = new MySqlConnection(connStr);
                 string sql = "SELECT * FROM sonder_dienst;";
                 MySqlCommand cmd = new MySqlCommand(sql, conn);
@@ -1086,7 +1086,7 @@ namespace SSD_Main
             {
                 Logging log = new Logging();
                 log.write("Sende benachrichtigung an Diensthandys", false, "allert.cs");
-                SmtpClient client = new SmtpClient("smtp.strato.de");
+                SmtpClient client = new SmtpClient(Properties.Settings.Default.smtp_server);
                 client.EnableSsl = true;
                 client.UseDefaultCredentials = false;
                 System.Net.NetworkCredential netCred = new System.Net.NetworkCredential("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");

@@ -35,7 +35,7 @@ namespace SSD_Main.ZALVITRO
         {
             InitializeComponent();
 
-            string MyConnectionString = "server=203.0.113.10;user=root;database=" + SSD_Main.Properties.Settings.Default.db_name + ";port=3306;password=YOUR_DB_PASSWORD";
+            string MyConnectionString = "server=" + SSD_Main.Properties.Settings.Default.db_server + ";user=root;database=" + SSD_Main.Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
             conn = new MySql.Data.MySqlClient.MySqlConnection(MyConnectionString);
 
         }

@@ -1,0 +1,21 @@
+#!/bin/bash
+# Richtet diese Maschine (Debian 12, als root) für SSD_Main ein: Pakete, MariaDB mit Schema, Mail-Server-Ersatz.
+# Läuft auf einer frischen Maschine und erneut auf einer, auf der er schon lief.
+set -euo pipefail
+cd "$(dirname "$0")"
+export DEBIAN_FRONTEND=noninteractive
+apt-get update -qq
+apt-get install -y -qq --no-install-recommends mono-devel libgdiplus xvfb xauth mariadb-server mariadb-client \
+  xdg-utils fp-utils python3 imagemagick >/dev/null
+
+# MariaDB: starten, root bekommt das Passwort des Programms (der Socket-Zugang bleibt), Schema laden
+service mariadb start >/dev/null || service mariadb restart >/dev/null
+for i in $(seq 50); do mysqladmin ping --silent 2>/dev/null && break; sleep 0.2; done
+mysql -uroot <<'SQL'
+ALTER USER 'root'@'localhost' IDENTIFIED VIA mysql_native_password USING PASSWORD('DB_PASSWORD_PLACEHOLDER') OR unix_socket;
+FLUSH PRIVILEGES;
+SQL
+mysql -uroot < db/ssd.sql
+
+bash stubs/mail-server.sh
+echo "setup ready"

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SSD_Main.MsgBx.Sonderdienstplan
+{
+    public class delSDienst : Form
+    {
+    }
+}

@@ -1,0 +1,160 @@
+// Testhilfe: ein UI-Thread für die Formulare, Zugriff auf ihre privaten Felder und ein Schließer,
+// der jede MessageBox mit ihrem Text festhält und mit der gewählten Antwort schließt.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SSD_Main.Tests
+{
+    public static class Ui
+    {
+        private static readonly List<string> messages = new List<string>();
+        private static readonly HashSet<Form> seen = new HashSet<Form>();
+        private static Control host;
+        private static System.Threading.Timer closer;
+
+        /// <summary>true: OK/Ja wird geklickt, false: Abbrechen/Nein.</summary>
+        public static bool Accept = true;
+
+        static Ui()
+        {
+            // Eine eigene Datenbank für einen Testlauf (SSD_DB), sonst die der Einstellungen.
+            if (Environment.GetEnvironmentVariable("SSD_DB") != null)
+                Properties.Settings.Default.db_name = Environment.GetEnvironmentVariable("SSD_DB");
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread t = new Thread(() =>
+            {
+                host = new Control();
+                host.CreateControl();
+                IntPtr h = host.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            ready.WaitOne();
+            closer = new System.Threading.Timer(_ => CloseBoxes(), null, 100, 100);
+        }
+
+        private static void CloseBoxes()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated) continue;
+                lock (messages)
+                {
+                    if (!seen.Add(f)) continue;
+                    messages.Add((string)Field(f, "msgbox_text"));
+                }
+                Button b = ((Button[])Field(f, "buttons")).Where(x => x != null).FirstOrDefault(x => Accept
+                    ? x.DialogResult == DialogResult.OK || x.DialogResult == DialogResult.Yes
+                    : x.DialogResult == DialogResult.Cancel || x.DialogResult == DialogResult.No);
+                f.BeginInvoke(new Action(() => { if (b != null) b.PerformClick(); else f.Close(); }));
+            }
+        }
+
+        public static void Run(Action a)
+        {
+            host.Invoke(a);
+        }
+
+        public static T Run<T>(Func<T> f)
+        {
+            return (T)host.Invoke(f);
+        }
+
+        /// <summary>Leert die Liste der gesehenen MessageBox-Texte.</summary>
+        public static void Clear()
+        {
+            lock (messages) messages.Clear();
+        }
+
+        /// <summary>Wartet auf eine MessageBox, deren Text part enthält.</summary>
+        public static string Message(string part, int ms = 20000)
+        {
+            string m = null;
+            Until(() => { lock (messages) m = messages.FirstOrDefault(x => x.Contains(part)); return m != null; }, ms);
+            lock (messages)
+                Assert.True(m != null, "Keine Meldung mit \"" + part + "\", gesehen: " + string.Join(" | ", messages));
+            return m;
+        }
+
+        public static bool Until(Func<bool> cond, int ms = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (cond()) return true;
+                Thread.Sleep(100);
+            }
+            return cond();
+        }
+
+        /// <summary>Wartet auf ein offenes Formular des Typs T.</summary>
+        public static T Open<T>(int ms = 20000) where T : Form
+        {
+            T f = null;
+            Until(() => (f = Application.OpenForms.OfType<T>().LastOrDefault()) != null, ms);
+            Assert.NotNull(f);
+            return f;
+        }
+
+        public static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (fi != null) return fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)Field(o, name);
+        }
+
+        /// <summary>Ruft eine (private) Methode auf dem UI-Thread auf, z. B. einen Click-Handler.</summary>
+        public static object Call(object o, string name, params object[] args)
+        {
+            MethodInfo mi = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+            return Run(() => mi.Invoke(o, args));
+        }
+
+        /// <summary>Stößt einen Click-Handler an, ohne auf ihn zu warten (er darf einen Dialog zeigen).</summary>
+        public static void Click(object o, string handler)
+        {
+            MethodInfo mi = o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            host.BeginInvoke(new Action(() => mi.Invoke(o, new object[] { null, EventArgs.Empty })));
+        }
+
+        /// <summary>Führt SQL auf der Datenbank des Programms aus und gibt die Zeilen zurück.</summary>
+        public static List<object[]> Sql(string sql, params object[] args)
+        {
+            List<object[]> rows = new List<object[]>();
+            using (MySqlConnection conn = new MySqlConnection("server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER"))
+            {
+                conn.Open();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@" + i, args[i]);
+                using (MySqlDataReader rdr = cmd.ExecuteReader())
+                    while (rdr.Read())
+                    {
+                        object[] row = new object[rdr.FieldCount];
+                        rdr.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+    }
+}
