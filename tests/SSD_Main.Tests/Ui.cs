@@ -71,6 +71,23 @@ namespace SSD_Main.Tests
             return (T)host.Invoke(f);
         }
 
+        /// <summary>Öffnet Main für den PC-Benutzer uid, wie login es tut.</summary>
+        public static Main OpenMain(int uid = 1)
+        {
+            return Run(() => { Main m = new Main(uid); m.Show(); return m; });
+        }
+
+        /// <summary>Hält die Hintergrund-Threads von Main an und schließt es.</summary>
+        public static void CloseMain(Main m)
+        {
+            Run(() =>
+            {
+                typeof(Main).GetField("isAlertCheckRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
+                typeof(Main).GetField("isGetStatusRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
+                m.Dispose();
+            });
+        }
+
         /// <summary>Leert die Liste der gesehenen MessageBox-Texte.</summary>
         public static void Clear()
         {
