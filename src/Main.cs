@@ -416,7 +416,7 @@ namespace SSD_Main
             SSD_Main.MsgBx.LoadGetData load = new LoadGetData();
             if (load.InvokeRequired)
             {
-                load.Invoke(new System.Windows.Forms.MethodInvoker(delegate
+                load.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate
                 {
                     load.ShowDialog();
                 }));
