@@ -28,12 +28,14 @@ namespace SSD_Main.Tests
             // Eine eigene Datenbank für einen Testlauf (SSD_DB), sonst die der Einstellungen.
             if (Environment.GetEnvironmentVariable("SSD_DB") != null)
                 Properties.Settings.Default.db_name = Environment.GetEnvironmentVariable("SSD_DB");
+            // Der Thread darf kein statisches Feld berühren, solange dieser Konstruktor läuft.
             ManualResetEvent ready = new ManualResetEvent(false);
+            Control c = null;
             Thread t = new Thread(() =>
             {
-                host = new Control();
-                host.CreateControl();
-                IntPtr h = host.Handle;
+                c = new Control();
+                c.CreateControl();
+                IntPtr h = c.Handle;
                 ready.Set();
                 Application.Run();
             });
@@ -41,6 +43,7 @@ namespace SSD_Main.Tests
             t.IsBackground = true;
             t.Start();
             ready.WaitOne();
+            host = c;
             closer = new System.Threading.Timer(_ => CloseBoxes(), null, 100, 100);
         }
 
