@@ -13,6 +13,17 @@ namespace SSD_Main.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono schreibt Werte, die noch auf ihrem Standard stehen, leer in user.config und liest sie danach
+        /// als "". Darum wird vor dem Speichern jeder Wert ausdrücklich gesetzt.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty p in Properties)
+                this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("ssd")]
         public string db_name
