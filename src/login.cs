@@ -86,7 +86,7 @@ namespace SSD_Main
             catch (Exception ex)
             {
                 Logging log = new Logging();
-                log.write("Fehler bei der Anmeldung: " + ex, true, "login.cs");
+                log.write("Fehler bei der Anmeldung: " + ex.Message, true, "login.cs");
                 MessageBox.Show("Fehler bei der Anmeldung\n\nFehler:\n" + ex.Message, "SSD Anmeldung", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

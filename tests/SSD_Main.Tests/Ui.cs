@@ -37,6 +37,8 @@ namespace SSD_Main.Tests
                 c.CreateControl();
                 IntPtr h = c.Handle;
                 ready.Set();
+                // Eine Ausnahme im UI-Thread beendet sonst unter Mono die Nachrichtenschleife.
+                Application.ThreadException += (s, e) => { lock (messages) messages.Add("Ausnahme: " + e.Exception); };
                 Application.Run();
             });
             t.SetApartmentState(ApartmentState.STA);
@@ -87,6 +89,8 @@ namespace SSD_Main.Tests
             {
                 typeof(Main).GetField("isAlertCheckRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
                 typeof(Main).GetField("isGetStatusRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
+                // Die Seiten (home.Instance ...) leben weiter wie im Programm, das Main nie verwirft.
+                Field<Panel>(m, "panel5").Controls.Clear();
                 m.Dispose();
             });
         }
