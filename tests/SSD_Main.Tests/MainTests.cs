@@ -140,5 +140,50 @@ namespace SSD_Main.Tests
                 Ui.CloseMain(main);
             }
         }
+        [Fact]
+        public void ClosingHidesToTrayAndSsdAnzeigenShowsIt()
+        {
+            Main main = Ui.OpenMain();
+            try
+            {
+                Ui.Run(() => main.Close());
+                Assert.False(Ui.Run(() => main.Visible));
+                Assert.False(main.IsDisposed);
+                Ui.Click(main, "sSDAnzeigenToolStripMenuItem_Click");
+                Assert.True(Ui.Until(() => Ui.Run(() => main.Visible)));
+            }
+            finally
+            {
+                Ui.CloseMain(main);
+            }
+        }
+
+        [Fact]
+        public void BeendenAsksThenStopsThreadsAndExits()
+        {
+            Main main = Ui.OpenMain();
+            // Application.Exit verwirft alle Formulare: die Seiten (home.Instance ...) sollen für die übrigen Tests bleiben.
+            Ui.Run(() => Ui.Field<Panel>(main, "panel5").Controls.Clear());
+            try
+            {
+                Ui.Accept = false;
+                Ui.Call(main, "ribbonOrbMenuItem3_Click", null, EventArgs.Empty);
+                Assert.True(Ui.Field<bool>(main, "isAlertCheckRunning"));
+                Assert.False(main.IsDisposed);
+
+                Ui.Accept = true;
+                Ui.Clear();
+                Ui.Call(main, "ribbonOrbMenuItem3_Click", null, EventArgs.Empty);
+                Ui.Message("wirklich beendet");
+                Assert.False(Ui.Field<bool>(main, "isAlertCheckRunning"));
+                Assert.False(Ui.Field<bool>(main, "isGetStatusRunning"));
+                Assert.True(Ui.Until(() => main.IsDisposed));
+            }
+            finally
+            {
+                Ui.Accept = true;
+                if (!main.IsDisposed) Ui.CloseMain(main);
+            }
+        }
     }
 }

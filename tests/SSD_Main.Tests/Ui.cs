@@ -39,7 +39,9 @@ namespace SSD_Main.Tests
                 ready.Set();
                 // Eine Ausnahme im UI-Thread beendet sonst unter Mono die Nachrichtenschleife.
                 Application.ThreadException += (s, e) => { lock (messages) messages.Add("Ausnahme: " + e.Exception); };
-                Application.Run();
+                // Beenden (Application.Exit) endet die Schleife: sie läuft für die übrigen Tests weiter.
+                while (true)
+                    Application.Run();
             });
             t.SetApartmentState(ApartmentState.STA);
             t.IsBackground = true;
@@ -60,8 +62,8 @@ namespace SSD_Main.Tests
                     messages.Add((string)Field(f, "msgbox_text"));
                 }
                 Button b = ((Button[])Field(f, "buttons")).Where(x => x != null).FirstOrDefault(x => Accept
-                    ? x.DialogResult == DialogResult.OK || x.DialogResult == DialogResult.Yes
-                    : x.DialogResult == DialogResult.Cancel || x.DialogResult == DialogResult.No);
+                    ? x.Text == "OK" || x.Text == "Yes"
+                    : x.Text == "Cancel" || x.Text == "No");
                 f.BeginInvoke(new Action(() => { if (b != null) b.PerformClick(); else f.Close(); }));
             }
         }
