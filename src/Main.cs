@@ -416,9 +416,9 @@ namespace SSD_Main
             SSD_Main.MsgBx.LoadGetData load = new LoadGetData();
             if (load.InvokeRequired)
             {
-                load.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate
+                load.Invoke(new System.Windows.Forms.MethodInvoker(delegate
                 {
-                    load.ShowDialog();
+                    load.Show();
                 }));
             }
 

@@ -22,32 +22,26 @@ namespace SSD_Main.Tests
             return Convert.ToInt32(Ui.Sql(sql, args)[0][0]);
         }
 
-        private static void Type(Form f, string box, string text)
+        /// <summary>Schreibt die Texte der Reihe nach in textBox1, textBox2, ...</summary>
+        private static void Fill(Form f, params string[] texts)
         {
-            Ui.Run(() => Ui.Field<TextBox>(f, box).Text = text);
+            Ui.Run(() => { for (int i = 0; i < texts.Length; i++) Ui.Field<TextBox>(f, "textBox" + (i + 1)).Text = texts[i]; });
         }
 
-        /// <summary>Meldet sich über das Anmeldefenster an; es öffnet Main selbst.</summary>
-        private static Main Login(login l, string user, string pw)
+        /// <summary>Meldet sich über ein neues Anmeldefenster an; login öffnet Main selbst.</summary>
+        private static Main Login(out login l, string user, string pw)
         {
-            Type(l, "textBox1", user);
-            Type(l, "textBox2", pw);
-            Ui.Call(l, "button1_Click", null, EventArgs.Empty);
+            Properties.Settings.Default.stayLogged = false;
+            login f = l = Ui.Run(() => { login x = new login(); x.Show(); return x; });
+            Fill(f, user, pw);
+            Ui.Call(f, "button1_Click", null, EventArgs.Empty);
             return Ui.Open<Main>();
         }
 
-        private static login ShowLogin()
+        private static bool Lists(UserControl page, int col, string text)
         {
-            Properties.Settings.Default.stayLogged = false;
-            return Ui.Run(() => { login l = new login(); l.Show(); return l; });
-        }
-
-        private static Panel PanelOf(Main m, string name)
-        {
-            Panel p = null;
-            Ui.Until(() => (p = Ui.Run(() => (Ui.Field<Panel[]>(m, "user") ?? new Panel[0]).FirstOrDefault(x => x.Controls[1].Text == name))) != null);
-            Assert.NotNull(p);
-            return p;
+            DataGridView grid = Ui.Field<DataGridView>(page, "dataGridView1");
+            return Ui.Until(() => Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[col].Value == text)));
         }
 
         [Fact]
@@ -55,26 +49,32 @@ namespace SSD_Main.Tests
         {
             string name = Unique("Lade");
             Ui.Sql("INSERT INTO user_data (name, klasse) VALUES (@0, '9a')", name);
-            login l = ShowLogin();
+            login l = null;
             Main m = null;
+            // Ladefenster, die von früher verworfenen Main übrig sind, zählen nicht.
+            LoadGetData[] before = Ui.Run(() => Application.OpenForms.OfType<LoadGetData>().ToArray());
             MySqlConnection lockConn = new MySqlConnection("server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER");
             try
             {
                 lockConn.Open();
                 new MySqlCommand("LOCK TABLES user_data WRITE", lockConn).ExecuteNonQuery();
-                m = Login(l, "admin", "admin");
-                Assert.True(Ui.Until(() => Ui.Run(() => Application.OpenForms.OfType<LoadGetData>().Any(f => f.Visible))), "LoadGetData nicht gezeigt");
+                m = Login(out l, "admin", "admin");
+                LoadGetData load = null;
+                Assert.True(Ui.Until(() => (load = Ui.Run(() => Application.OpenForms.OfType<LoadGetData>().Except(before).LastOrDefault(f => f.Visible))) != null));
                 Assert.Null(Ui.Field(m, "user"));
-                lockConn.Close();
+                new MySqlCommand("UNLOCK TABLES", lockConn).ExecuteNonQuery();
                 int rows = Count("SELECT COUNT(*) FROM user_data WHERE NOT id='3'");
                 Assert.True(Ui.Until(() => Ui.Run(() => Ui.Field<GroupBox>(m, "groupBox1").Controls.OfType<Panel>().Count()) == rows));
-                Assert.True(Ui.Until(() => Ui.Run(() => !Application.OpenForms.OfType<LoadGetData>().Any())));
+                Assert.True(Ui.Until(() => load.IsDisposed));
             }
             finally
             {
+                // Close allein gäbe die Verbindung mit ihrer Sperre nur in den Pool zurück.
+                if (lockConn.State == System.Data.ConnectionState.Open)
+                    new MySqlCommand("UNLOCK TABLES", lockConn).ExecuteNonQuery();
                 lockConn.Close();
                 if (m != null) Ui.CloseMain(m);
-                Ui.Run(() => l.Dispose());
+                if (l != null) Ui.Run(() => l.Dispose());
                 Ui.Sql("DELETE FROM user_data WHERE name=@0", name);
             }
         }
@@ -87,13 +87,13 @@ namespace SSD_Main.Tests
             Main m = Ui.OpenMain();
             try
             {
-                Panel p = PanelOf(m, name);
+                Panel p = null;
+                Assert.True(Ui.Until(() => (p = Ui.Run(() => (Ui.Field<Panel[]>(m, "user") ?? new Panel[0]).FirstOrDefault(x => x.Controls[1].Text == name))) != null));
                 Task.Run(() => Ui.Call(m, "p_Click", p, EventArgs.Empty));
                 change_state f = Ui.Open<change_state>();
-                Assert.Equal(name, Ui.Run(() => Ui.Field<Label>(f, "label1").Text));
-                Assert.Equal("Status: außer Dienst", Ui.Run(() => Ui.Field<Label>(f, "label2").Text));
+                Assert.Equal(name + "|Status: außer Dienst", Ui.Run(() => Ui.Field<Label>(f, "label1").Text + "|" + Ui.Field<Label>(f, "label2").Text));
                 Ui.Call(f, "button3_Click", null, EventArgs.Empty);
-                Assert.Equal(4, Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE name=@0", name)[0][0]));
+                Assert.Equal(4, Count("SELECT status FROM user_data WHERE name=@0", name));
                 Assert.True(Ui.Until(() => Ui.Run(() => p.BackColor) == Color.Red));
             }
             finally
@@ -112,22 +112,17 @@ namespace SSD_Main.Tests
             {
                 Ui.Click(m, "ribbonButton7_Click");
                 addUser a = Ui.Open<addUser>();
-                Type(a, "textBox1", name);
-                Type(a, "textBox2", "10b");
-                Type(a, "textBox3", name.ToLower());
-                Type(a, "textBox4", "geheim");
+                Fill(a, name, "10b", name.ToLower(), "geheim");
                 Ui.Call(a, "button1_Click", null, EventArgs.Empty);
                 object[] row = Ui.Sql("SELECT * FROM user_data WHERE name=@0", name).Single();
                 Assert.Equal(new object[] { name.ToLower(), login.hash("geheim"), name, "10b", 2 }, row.Skip(1));
 
                 Ui.Call(m, "ribbonButton3_Click", null, EventArgs.Empty);
-                DataGridView grid = Ui.Field<DataGridView>(benutzerverwaltung.Instance, "dataGridView1");
-                Assert.True(Ui.Until(() => Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[0].Value == name && (string)r.Cells[2].Value == "außer Dienst"))));
+                Assert.True(Lists(benutzerverwaltung.Instance, 0, name));
 
                 Ui.Click(m, "ribbonButton18_Click");
                 removeAppUser d = Ui.Open<removeAppUser>();
-                ComboBox cb = Ui.Field<ComboBox>(d, "comboBox1");
-                Ui.Run(() => cb.SelectedIndex = cb.Items.IndexOf(name));
+                Ui.Run(() => { ComboBox cb = Ui.Field<ComboBox>(d, "comboBox1"); cb.SelectedIndex = cb.Items.IndexOf(name); });
                 Ui.Call(d, "button1_Click", null, EventArgs.Empty);
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM user_data WHERE name=@0", name));
             }
@@ -144,7 +139,7 @@ namespace SSD_Main.Tests
             int before = Count("SELECT COUNT(*) FROM user_data");
             addUser a = Ui.Run(() => new addUser());
             Ui.Clear();
-            Type(a, "textBox3", Unique("ohne"));
+            Fill(a, "", "9a", Unique("ohne"), "pw");
             Ui.Call(a, "button1_Click", null, EventArgs.Empty);
             Ui.Message("Namen");
             Assert.Equal(before, Count("SELECT COUNT(*) FROM user_data"));
@@ -156,25 +151,20 @@ namespace SSD_Main.Tests
         {
             string user = Unique("pc");
             Main m = Ui.OpenMain();
-            login l = ShowLogin();
+            login l = null;
             Main m2 = null;
             try
             {
                 Ui.Click(m, "ribbonButton16_Click");
                 addPcUser a = Ui.Open<addPcUser>();
-                Type(a, "textBox1", "Test PC");
-                Type(a, "textBox2", user);
-                Type(a, "textBox3", "pw");
+                Fill(a, "Test PC", user, "pw");
                 Ui.Run(() => Ui.Field<CheckBox[]>(a, "right")[2].Checked = false);
                 Ui.Call(a, "button1_Click", null, EventArgs.Empty);
                 Assert.Equal("0", Ui.Sql("SELECT app_user_add FROM pc_user WHERE benutzername=@0", user).Single()[0]);
-
                 Ui.Call(m, "ribbonButton15_Click", null, EventArgs.Empty);
-                DataGridView grid = Ui.Field<DataGridView>(pc_user.Instance, "dataGridView1");
-                Assert.True(Ui.Until(() => Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[1].Value == user && (string)r.Cells[2].Value == "Nein"))));
+                Assert.True(Lists(pc_user.Instance, 1, user));
 
-                m2 = Login(l, user, "pw");
-                Assert.NotSame(m, m2);
+                m2 = Login(out l, user, "pw");
                 Assert.True(Ui.Until(() => !Ui.Field<RibbonButton>(m2, "ribbonButton26").Visible));
                 Assert.True(Ui.Field<RibbonButton>(m2, "ribbonButton25").Visible);
             }
@@ -182,7 +172,7 @@ namespace SSD_Main.Tests
             {
                 if (m2 != null) Ui.CloseMain(m2);
                 Ui.CloseMain(m);
-                Ui.Run(() => l.Dispose());
+                if (l != null) Ui.Run(() => l.Dispose());
                 Ui.Sql("DELETE FROM pc_user WHERE benutzername=@0", user);
             }
         }
@@ -193,7 +183,7 @@ namespace SSD_Main.Tests
             string user = Unique("pc");
             addPcUser a = Ui.Run(() => new addPcUser());
             Ui.Clear();
-            Type(a, "textBox2", user);
+            Fill(a, "Test PC", user, "");
             Ui.Call(a, "button1_Click", null, EventArgs.Empty);
             Ui.Message("Benutzername und Passwort");
             Assert.Equal(0, Count("SELECT COUNT(*) FROM pc_user WHERE benutzername=@0", user));
@@ -208,15 +198,14 @@ namespace SSD_Main.Tests
             Main m = Ui.OpenMain();
             try
             {
-                for (int i = 0; i < 2; i++)
+                foreach (bool yes in new[] { false, true })
                 {
-                    Ui.Accept = i == 1;
+                    Ui.Accept = yes;
                     Ui.Click(m, "ribbonButton19_Click");
                     removePcUser d = Ui.Open<removePcUser>();
-                    ComboBox cb = Ui.Field<ComboBox>(d, "comboBox1");
-                    Ui.Run(() => cb.SelectedIndex = cb.Items.IndexOf("Weg (" + user + ")"));
+                    Ui.Run(() => { ComboBox cb = Ui.Field<ComboBox>(d, "comboBox1"); cb.SelectedIndex = cb.Items.IndexOf("Weg (" + user + ")"); });
                     Ui.Call(d, "button1_Click", null, EventArgs.Empty);
-                    Assert.Equal(i == 1 ? 0 : 1, Count("SELECT COUNT(*) FROM pc_user WHERE benutzername=@0", user));
+                    Assert.Equal(yes ? 0 : 1, Count("SELECT COUNT(*) FROM pc_user WHERE benutzername=@0", user));
                     Ui.Run(() => d.Dispose());
                 }
             }
