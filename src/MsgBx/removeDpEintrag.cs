@@ -1,11 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using SSD_Main.log;
 
 namespace SSD_Main.MsgBx
 {
     public class removeDpEintrag : Form
     {
+        private string connStr;
+        // Die id der dienst-Zeile zu jedem Eintrag der Liste, in derselben Reihenfolge.
+        private List<string> ids = new List<string>();
+        private ListBox listBox1;
+        private Button button1;
+        private IContainer components = null;
+
         public removeDpEintrag()
         {
+            InitializeComponent();
+
+            connStr = "server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
+        }
+
+        private void removeDpEintrag_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                MySqlConnection conn = new MySqlConnection(connStr);
+                conn.Open();
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM dienst;", conn);
+                MySqlDataReader rdr = cmd.ExecuteReader();
+                while (rdr.Read())
+                {
+                    ids.Add(rdr[0].ToString());
+                    listBox1.Items.Add(rdr[3].ToString() + " - " + rdr[4].ToString() + ": " + rdr[1].ToString() + ", " + rdr[2].ToString());
+                }
+                conn.Close();
+            }
+            catch (Exception ex)
+            {
+                Logging log = new Logging();
+                log.write("Fehler beim Abrufen der Dienste. Fehler: " + ex.Message, true, "removeDpEintrag.cs");
+                MessageBox.Show("Fehler beim Abrufen der Dienste\n\nFehler:\n" + ex.Message, "SSD Dienst löschen", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Soll der Dienst " + listBox1.SelectedItem + " wirklich gelöscht werden?", "SSD Dienst löschen", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            try
+            {
+                Logging log = new Logging();
+                log.write("Lösche Dienst " + ids[listBox1.SelectedIndex], false, "removeDpEintrag.cs");
+                MySqlConnection conn = new MySqlConnection(connStr);
+                conn.Open();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM dienst WHERE id=@id;", conn);
+                cmd.Parameters.AddWithValue("@id", ids[listBox1.SelectedIndex]);
+                cmd.ExecuteNonQuery();
+                conn.Close();
+                MessageBox.Show("Der Dienst wurde gelöscht.", "SSD Dienst löschen", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                Logging log = new Logging();
+                log.write("Fehler beim Löschen des Dienstes. Fehler: " + ex.Message, true, "removeDpEintrag.cs");
+                MessageBox.Show("Fehler beim Löschen des Dienstes\n\nFehler:\n" + ex.Message, "SSD Dienst löschen", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBox1 = new ListBox();
+            this.button1 = new Button();
+            this.SuspendLayout();
+            this.listBox1.Location = new Point(20, 20);
+            this.listBox1.Size = new Size(440, 200);
+            this.button1.BackColor = Color.Blue;
+            this.button1.FlatStyle = FlatStyle.Flat;
+            this.button1.ForeColor = Color.White;
+            this.button1.Location = new Point(260, 230);
+            this.button1.Size = new Size(200, 35);
+            this.button1.Text = "Löschen";
+            this.button1.UseVisualStyleBackColor = false;
+            this.button1.Click += new EventHandler(this.button1_Click);
+            this.AutoScaleDimensions = new SizeF(7F, 15F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.White;
+            this.ClientSize = new Size(480, 280);
+            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.button1);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.Name = "removeDpEintrag";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "SSD Dienst löschen";
+            this.Load += new EventHandler(this.removeDpEintrag_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
