@@ -272,7 +272,6 @@ namespace SSD_Main
                                     alert a = new alert(msg);
                                     a.Show();
                                 }
-                                client.Disconnect();
                             }
                         }
                     }
@@ -280,6 +279,7 @@ namespace SSD_Main
                     {
                         Debug.WriteLine("Keine Email");
                     }
+                    client.Disconnect();
 
                     //ActiveAlert
                     MySqlConnection con1 = new MySqlConnection(connStr);

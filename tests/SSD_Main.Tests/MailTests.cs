@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Mail;
+using System.Threading;
+using System.Windows.Forms;
+using SSD_Main.MsgBx;
+using Xunit;
+
+namespace SSD_Main.Tests
+{
+    public class MailTests
+    {
+        private static readonly Random rnd = new Random();
+        private static string Today { get { return DateTime.Now.ToString("dd.MM.yyyy"); } }
+
+        // Ein Sanitäter mit seltener id, damit GSA/<id> und BEN/<id> im geteilten Postfach eindeutig sind.
+        private static int Medic(string name, int status)
+        {
+            int id = rnd.Next(100000, 999999);
+            Ui.Sql("INSERT INTO user_data (id, name, status) VALUES (@0, @1, @2)", id, name, status);
+            return id;
+        }
+
+        private static void Send(string body)
+        {
+            SmtpClient c = new SmtpClient(Properties.Settings.Default.smtp_server) { EnableSsl = true, Credentials = new System.Net.NetworkCredential("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER") };
+            c.Send(new MailMessage("api@alerts.example", "api@alerts.example", "alert", body));
+        }
+
+        // Liest das Postfach, löscht die Mails, auf die match passt (außer delete ist false), und gibt ihre Texte zurück.
+        private static List<string> Take(Func<string, bool> match, bool delete = true)
+        {
+            List<string> found = new List<string>();
+            OpenPop.Pop3.Pop3Client c = new OpenPop.Pop3.Pop3Client();
+            c.Connect(Properties.Settings.Default.pop3_server, 995, true);
+            c.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
+            for (int i = c.GetMessageCount(); i > 0; i--)
+            {
+                OpenPop.Mime.MessagePart p = c.GetMessage(i).FindFirstPlainTextVersion();
+                string text = p == null ? "" : p.GetBodyAsText().Trim();
+                if (match(text)) { found.Add(text); if (delete) c.DeleteMessage(i); }
+            }
+            c.Disconnect();
+            return found;
+        }
+
+        // Wartet, bis alle erwarteten Mails da sind (oder die Zeit um ist), und nimmt sie heraus.
+        private static List<string> TakeAll(Func<string, bool> match, int count)
+        {
+            List<string> found = new List<string>();
+            Ui.Until(() => { found.AddRange(Take(match)); return found.Count >= count; }, 30000);
+            Thread.Sleep(2000);
+            found.AddRange(Take(match));
+            return found;
+        }
+
+        // Nach 15:15 setzt Main alle Sanitäter außer Dienst, wenn offDate nicht heute ist: das verhindert es.
+        private static Main OpenMain()
+        {
+            Properties.Settings.Default.offDate = Today;
+            return Ui.OpenMain();
+        }
+
+        [Fact]
+        public void SekMailShowsAlertWithItsTextAndIsDeleted()
+        {
+            string text = "SEK Einsatz Turnhalle " + Guid.NewGuid().ToString("N");
+            Main m = OpenMain();
+            try
+            {
+                string sent = null;
+                // Main liest nur die neueste Mail; kommt eine andere danach, wird erneut gesendet.
+                for (int i = 0; i < 3 && sent == null; i++)
+                {
+                    string s = text + " " + i;
+                    Send(s);
+                    if (Ui.Until(() => Application.OpenForms.OfType<alert>().Any(a => Ui.Field<Label>(a, "label2").Text.Contains(s)), 30000))
+                        sent = s;
+                }
+                Assert.NotNull(sent);
+                Assert.True(Ui.Until(() => Take(t => t.Contains(sent), false).Count == 0, 15000));
+                Ui.Run(() => { foreach (alert a in Application.OpenForms.OfType<alert>().ToList()) a.Close(); });
+            }
+            finally { Take(t => t.Contains(text)); Ui.CloseMain(m); }
+        }
+
+        [Fact]
+        public void AktiveAlarmeTabShowsWhileAnAlertIsActive()
+        {
+            Ui.Sql("INSERT INTO alert (sw, alert_usr, ort, zeit, extra) VALUES ('Tabtest', '', '', '', '')");
+            Main m = OpenMain();
+            try
+            {
+                RibbonTab tab = Ui.Field<RibbonTab>(m, "ribbonTab3");
+                Assert.True(Ui.Until(() => tab.Visible, 30000));
+                Ui.Sql("UPDATE alert SET state=1 WHERE state=0");
+                Assert.True(Ui.Until(() => !tab.Visible, 30000));
+            }
+            finally { Ui.Sql("DELETE FROM alert WHERE sw='Tabtest'"); Ui.CloseMain(m); }
+        }
+
+        [Fact]
+        public void GsaWritesAlertAndSendsOneMailPerActiveMedic()
+        {
+            Ui.Sql("UPDATE user_data SET status=2 WHERE status=1");
+            int a = Medic("GSA Anna", 1), b = Medic("GSA Bernd", 1);
+            Main m = OpenMain();
+            try
+            {
+                Ui.Clear();
+                Ui.Click(m, "button2_Click");
+                Ui.Open<GSA>();
+                Ui.Message("Großschadenslage wurde gemeldet");
+                List<string> mails = TakeAll(t => t == "GSA/" + a || t == "GSA/" + b, 2);
+                Assert.Equal(2, mails.Count);
+                Assert.Contains("GSA/" + a, mails);
+                Assert.Contains("GSA/" + b, mails);
+                string names = (string)Ui.Sql("SELECT alert_usr FROM alert WHERE sw='GSA' AND alert_usr LIKE @0", "%GSA Anna%")[0][0];
+                Assert.Contains("GSA Bernd", names);
+            }
+            finally
+            {
+                Ui.Run(() => { foreach (GSA g in Application.OpenForms.OfType<GSA>().ToList()) g.Close(); });
+                Ui.Sql("DELETE FROM alert WHERE sw='GSA'");
+                Ui.Sql("DELETE FROM user_data WHERE id IN (@0, @1)", a, b);
+                Ui.CloseMain(m);
+            }
+        }
+
+        [Fact]
+        public void GsaWithoutActiveMedicSaysSoAndSavesNothing()
+        {
+            Ui.Sql("UPDATE user_data SET status=2 WHERE status=1");
+            int before = Ui.Sql("SELECT id FROM alert").Count;
+            Main m = OpenMain();
+            try
+            {
+                Ui.Clear();
+                Ui.Click(m, "button2_Click");
+                Ui.Message("Keine Sanitäter in der Bereitschaft");
+                Assert.Equal(before, Ui.Sql("SELECT id FROM alert").Count);
+            }
+            finally
+            {
+                Ui.Run(() => { foreach (GSA g in Application.OpenForms.OfType<GSA>().ToList()) g.Close(); });
+                Ui.CloseMain(m);
+            }
+        }
+
+        [Fact]
+        public void SndBenSendsBenMailToChosenMedic()
+        {
+            int id = Medic("Ben Berta", 2);
+            Main m = OpenMain();
+            try
+            {
+                Ui.Click(m, "ribbonButton35_Click");
+                sndBen f = Ui.Open<sndBen>();
+                Ui.Run(() =>
+                {
+                    ComboBox c = Ui.Field<ComboBox>(f, "comboBox1");
+                    c.SelectedIndex = c.Items.IndexOf("Ben Berta");
+                    Ui.Field<TextBox>(f, "textBox1").Text = "Treffen";
+                    Ui.Field<TextBox>(f, "textBox2").Text = "Heute 14 Uhr";
+                });
+                Ui.Clear();
+                Ui.Call(f, "button1_Click", null, EventArgs.Empty);
+                Ui.Message("Benachrichtigung wurde gesendet");
+                Assert.Equal(new[] { "BEN/" + id + "/Treffen/Heute 14 Uhr" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
+            }
+            finally { Ui.Sql("DELETE FROM user_data WHERE id=@0", id); Ui.CloseMain(m); }
+        }
+
+        [Fact]
+        public void SndBenWithoutTitleSendsNothing()
+        {
+            int id = Medic("Ben Carl", 2);
+            sndBen f = Ui.Run(() => { sndBen s = new sndBen(); s.Show(); return s; });
+            try
+            {
+                Ui.Clear();
+                Ui.Call(f, "button1_Click", null, EventArgs.Empty);
+                Ui.Message("Bitte einen Titel eingeben");
+                Thread.Sleep(2000);
+                Assert.Empty(Take(t => t.StartsWith("BEN/" + id + "/")));
+            }
+            finally { Ui.Run(() => f.Close()); Ui.Sql("DELETE FROM user_data WHERE id=@0", id); }
+        }
+
+        [Fact]
+        public void SonderdienstActivationSendsBenToMedicsOnDuty()
+        {
+            int id = Medic("Sonder Sina", 1);
+            Main m = OpenMain();
+            try
+            {
+                Ui.Accept = true;
+                Ui.Click(m, "ribbonButton33_Click");
+                Assert.True(Ui.Until(() => Ui.Field<RibbonTab>(m, "ribbonTab9").Visible));
+                Assert.Equal(Today, Properties.Settings.Default.SDienstDate);
+                Assert.Equal(new[] { "BEN/" + id + "/Sonderdienst/Der Sonderdienstplan ist ab SOFORT in Kraft" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
+            }
+            finally
+            {
+                Properties.Settings.Default.SDienstDate = "";
+                Properties.Settings.Default.Save();
+                Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
+                Ui.CloseMain(m);
+            }
+        }
+
+        // Die Uhrzeit kommt aus DateTime.Now: eine Zeitzone, in der es 20 Uhr ist, macht den Test von der Uhr unabhängig.
+        [Fact]
+        public void At1515AllMedicsGoOffDutyOnceADay()
+        {
+            int id = Medic("Feierabend Fritz", 1);
+            int off = 20 - DateTime.UtcNow.Hour;
+            if (off > 14) off -= 24;
+            Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (off >= 0 ? "-" : "+") + Math.Abs(off));
+            TimeZoneInfo.ClearCachedData();
+            Properties.Settings.Default.offDate = "";
+            Main m = Ui.OpenMain();
+            try
+            {
+                Assert.True(Ui.Until(() => (int)Ui.Sql("SELECT status FROM user_data WHERE id=@0", id)[0][0] == 2, 30000));
+                Assert.Equal(Today, Properties.Settings.Default.offDate);
+            }
+            finally
+            {
+                Ui.CloseMain(m);
+                Environment.SetEnvironmentVariable("TZ", null);
+                TimeZoneInfo.ClearCachedData();
+                Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
+            }
+        }
+    }
+}
