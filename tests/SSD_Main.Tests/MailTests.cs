@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SSD_Main.MsgBx;
@@ -62,6 +63,30 @@ namespace SSD_Main.Tests
             return Ui.OpenMain();
         }
 
+        // Ui.Accept findet unter Mono den Knopf OK/Ja nicht (sein DialogResult ist None) und schließt die Rückfrage
+        // nur: bis Ui das kann, nimmt dieser Helfer die Rückfrage Ui's Schließer weg und drückt ihren ersten Knopf.
+        private static void Confirm(object form, string handler)
+        {
+            object messages = typeof(Ui).GetField("messages", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            HashSet<Form> seen = (HashSet<Form>)typeof(Ui).GetField("seen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Form box = null;
+            lock (messages)
+            {
+                Ui.Click(form, handler);
+                Assert.True(Ui.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && !seen.Contains(f))) != null));
+                seen.Add(box);
+            }
+            Button b = ((Button[])Ui.Field(box, "buttons")).First(x => x != null);
+            box.BeginInvoke(new Action(() => b.PerformClick()));
+        }
+
+        // Main.Dispose würde die Seite home.Instance mit entsorgen, die das nächste Main wieder einhängt.
+        private static void CloseMain(Main m)
+        {
+            Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.Clear());
+            Ui.CloseMain(m);
+        }
+
         [Fact]
         public void SekMailShowsAlertWithItsTextAndIsDeleted()
         {
@@ -70,19 +95,23 @@ namespace SSD_Main.Tests
             try
             {
                 string sent = null;
+                alert w = null;
                 // Main liest nur die neueste Mail; kommt eine andere danach, wird erneut gesendet.
-                for (int i = 0; i < 3 && sent == null; i++)
+                for (int i = 0; i < 3 && w == null; i++)
                 {
-                    string s = text + " " + i;
-                    Send(s);
-                    if (Ui.Until(() => Application.OpenForms.OfType<alert>().Any(a => Ui.Field<Label>(a, "label2").Text.Contains(s)), 30000))
-                        sent = s;
+                    sent = text + " " + i;
+                    Send(sent);
+                    Ui.Until(() => (w = Application.OpenForms.OfType<alert>().FirstOrDefault(a => Ui.Field<Label>(a, "label2").Text.Contains(sent))) != null, 30000);
                 }
-                Assert.NotNull(sent);
-                Assert.True(Ui.Until(() => Take(t => t.Contains(sent), false).Count == 0, 15000));
-                Ui.Run(() => { foreach (alert a in Application.OpenForms.OfType<alert>().ToList()) a.Close(); });
+                Assert.NotNull(w);
+                Assert.True(Ui.Until(() => Take(t => t == sent, false).Count == 0, 15000));
+                Ui.Click(w, "button1_Click");
+                allert al = Ui.Open<allert>();
+                Ui.Run(() => al.Close());
+                Ui.Click(w, "button2_Click");
+                Assert.True(Ui.Until(() => !Application.OpenForms.OfType<alert>().Contains(w)));
             }
-            finally { Take(t => t.Contains(text)); Ui.CloseMain(m); }
+            finally { Take(t => t.Contains(text)); CloseMain(m); }
         }
 
         [Fact]
@@ -97,7 +126,7 @@ namespace SSD_Main.Tests
                 Ui.Sql("UPDATE alert SET state=1 WHERE state=0");
                 Assert.True(Ui.Until(() => !tab.Visible, 30000));
             }
-            finally { Ui.Sql("DELETE FROM alert WHERE sw='Tabtest'"); Ui.CloseMain(m); }
+            finally { Ui.Sql("DELETE FROM alert WHERE sw='Tabtest'"); CloseMain(m); }
         }
 
         [Fact]
@@ -109,7 +138,7 @@ namespace SSD_Main.Tests
             try
             {
                 Ui.Clear();
-                Ui.Click(m, "button2_Click");
+                Confirm(m, "button2_Click");
                 Ui.Open<GSA>();
                 Ui.Message("Großschadenslage wurde gemeldet");
                 List<string> mails = TakeAll(t => t == "GSA/" + a || t == "GSA/" + b, 2);
@@ -124,7 +153,7 @@ namespace SSD_Main.Tests
                 Ui.Run(() => { foreach (GSA g in Application.OpenForms.OfType<GSA>().ToList()) g.Close(); });
                 Ui.Sql("DELETE FROM alert WHERE sw='GSA'");
                 Ui.Sql("DELETE FROM user_data WHERE id IN (@0, @1)", a, b);
-                Ui.CloseMain(m);
+                CloseMain(m);
             }
         }
 
@@ -137,14 +166,14 @@ namespace SSD_Main.Tests
             try
             {
                 Ui.Clear();
-                Ui.Click(m, "button2_Click");
+                Confirm(m, "button2_Click");
                 Ui.Message("Keine Sanitäter in der Bereitschaft");
                 Assert.Equal(before, Ui.Sql("SELECT id FROM alert").Count);
             }
             finally
             {
                 Ui.Run(() => { foreach (GSA g in Application.OpenForms.OfType<GSA>().ToList()) g.Close(); });
-                Ui.CloseMain(m);
+                CloseMain(m);
             }
         }
 
@@ -169,7 +198,7 @@ namespace SSD_Main.Tests
                 Ui.Message("Benachrichtigung wurde gesendet");
                 Assert.Equal(new[] { "BEN/" + id + "/Treffen/Heute 14 Uhr" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
             }
-            finally { Ui.Sql("DELETE FROM user_data WHERE id=@0", id); Ui.CloseMain(m); }
+            finally { Ui.Sql("DELETE FROM user_data WHERE id=@0", id); CloseMain(m); }
         }
 
         [Fact]
@@ -195,10 +224,9 @@ namespace SSD_Main.Tests
             Main m = OpenMain();
             try
             {
-                Ui.Accept = true;
-                Ui.Click(m, "ribbonButton33_Click");
-                Assert.True(Ui.Until(() => Ui.Field<RibbonTab>(m, "ribbonTab9").Visible));
-                Assert.Equal(Today, Properties.Settings.Default.SDienstDate);
+                Confirm(m, "ribbonButton33_Click");
+                Assert.True(Ui.Until(() => Properties.Settings.Default.SDienstDate == Today));
+                Assert.True(Ui.Field<RibbonTab>(m, "ribbonTab9").Visible);
                 Assert.Equal(new[] { "BEN/" + id + "/Sonderdienst/Der Sonderdienstplan ist ab SOFORT in Kraft" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
             }
             finally
@@ -206,7 +234,7 @@ namespace SSD_Main.Tests
                 Properties.Settings.Default.SDienstDate = "";
                 Properties.Settings.Default.Save();
                 Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
-                Ui.CloseMain(m);
+                CloseMain(m);
             }
         }
 
@@ -223,12 +251,12 @@ namespace SSD_Main.Tests
             Main m = Ui.OpenMain();
             try
             {
-                Assert.True(Ui.Until(() => (int)Ui.Sql("SELECT status FROM user_data WHERE id=@0", id)[0][0] == 2, 30000));
-                Assert.Equal(Today, Properties.Settings.Default.offDate);
+                Assert.True(Ui.Until(() => Properties.Settings.Default.offDate == Today, 30000));
+                Assert.Equal(2, Ui.Sql("SELECT status FROM user_data WHERE id=@0", id)[0][0]);
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
                 Environment.SetEnvironmentVariable("TZ", null);
                 TimeZoneInfo.ClearCachedData();
                 Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
