@@ -46,7 +46,7 @@ namespace SSD_Main.MsgBx
             // label1
             // 
             this.label1.Dock = DockStyle.Top;
-            this.label1.Font = new Font("Microsoft Sans Serif", 48F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 36F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.label1.ForeColor = Color.White;
             this.label1.Name = "label1";
             this.label1.Size = new Size(800, 200);
