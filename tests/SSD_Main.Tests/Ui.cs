@@ -37,7 +37,11 @@ namespace SSD_Main.Tests
                 c.CreateControl();
                 IntPtr h = c.Handle;
                 ready.Set();
-                Application.Run();
+                // Eine Ausnahme im UI-Thread beendet sonst unter Mono die Nachrichtenschleife.
+                Application.ThreadException += (s, e) => { lock (messages) messages.Add("Ausnahme: " + e.Exception); };
+                // Beenden (Application.Exit) endet die Schleife: sie läuft für die übrigen Tests weiter.
+                while (true)
+                    Application.Run();
             });
             t.SetApartmentState(ApartmentState.STA);
             t.IsBackground = true;
@@ -58,8 +62,8 @@ namespace SSD_Main.Tests
                     messages.Add((string)Field(f, "msgbox_text"));
                 }
                 Button b = ((Button[])Field(f, "buttons")).Where(x => x != null).FirstOrDefault(x => Accept
-                    ? x.DialogResult == DialogResult.OK || x.DialogResult == DialogResult.Yes
-                    : x.DialogResult == DialogResult.Cancel || x.DialogResult == DialogResult.No);
+                    ? x.Text == "OK" || x.Text == "Yes"
+                    : x.Text == "Cancel" || x.Text == "No");
                 f.BeginInvoke(new Action(() => { if (b != null) b.PerformClick(); else f.Close(); }));
             }
         }
@@ -87,6 +91,8 @@ namespace SSD_Main.Tests
             {
                 typeof(Main).GetField("isAlertCheckRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
                 typeof(Main).GetField("isGetStatusRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
+                // Die Seiten (home.Instance ...) leben weiter wie im Programm, das Main nie verwirft.
+                Field<Panel>(m, "panel5").Controls.Clear();
                 m.Dispose();
             });
         }
