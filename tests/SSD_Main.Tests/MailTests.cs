@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SSD_Main.MsgBx;
@@ -63,30 +62,6 @@ namespace SSD_Main.Tests
             return Ui.OpenMain();
         }
 
-        // Ui.Accept findet unter Mono den Knopf OK/Ja nicht (sein DialogResult ist None) und schließt die Rückfrage
-        // nur: bis Ui das kann, nimmt dieser Helfer die Rückfrage Ui's Schließer weg und drückt ihren ersten Knopf.
-        private static void Confirm(object form, string handler)
-        {
-            object messages = typeof(Ui).GetField("messages", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            HashSet<Form> seen = (HashSet<Form>)typeof(Ui).GetField("seen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Form box = null;
-            lock (messages)
-            {
-                Ui.Click(form, handler);
-                Assert.True(Ui.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && !seen.Contains(f))) != null));
-                seen.Add(box);
-            }
-            Button b = ((Button[])Ui.Field(box, "buttons")).First(x => x != null);
-            box.BeginInvoke(new Action(() => b.PerformClick()));
-        }
-
-        // Main.Dispose würde die Seite home.Instance mit entsorgen, die das nächste Main wieder einhängt.
-        private static void CloseMain(Main m)
-        {
-            Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.Clear());
-            Ui.CloseMain(m);
-        }
-
         [Fact]
         public void SekMailShowsAlertWithItsTextAndIsDeleted()
         {
@@ -111,7 +86,7 @@ namespace SSD_Main.Tests
                 Ui.Click(w, "button2_Click");
                 Assert.True(Ui.Until(() => !Application.OpenForms.OfType<alert>().Contains(w)));
             }
-            finally { Take(t => t.Contains(text)); CloseMain(m); }
+            finally { Take(t => t.Contains(text)); Ui.CloseMain(m); }
         }
 
         [Fact]
@@ -126,7 +101,7 @@ namespace SSD_Main.Tests
                 Ui.Sql("UPDATE alert SET state=1 WHERE state=0");
                 Assert.True(Ui.Until(() => !tab.Visible, 30000));
             }
-            finally { Ui.Sql("DELETE FROM alert WHERE sw='Tabtest'"); CloseMain(m); }
+            finally { Ui.Sql("DELETE FROM alert WHERE sw='Tabtest'"); Ui.CloseMain(m); }
         }
 
         [Fact]
@@ -138,7 +113,7 @@ namespace SSD_Main.Tests
             try
             {
                 Ui.Clear();
-                Confirm(m, "button2_Click");
+                Ui.Click(m, "button2_Click");
                 Ui.Open<GSA>();
                 Ui.Message("Großschadenslage wurde gemeldet");
                 List<string> mails = TakeAll(t => t == "GSA/" + a || t == "GSA/" + b, 2);
@@ -153,7 +128,7 @@ namespace SSD_Main.Tests
                 Ui.Run(() => { foreach (GSA g in Application.OpenForms.OfType<GSA>().ToList()) g.Close(); });
                 Ui.Sql("DELETE FROM alert WHERE sw='GSA'");
                 Ui.Sql("DELETE FROM user_data WHERE id IN (@0, @1)", a, b);
-                CloseMain(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -166,14 +141,14 @@ namespace SSD_Main.Tests
             try
             {
                 Ui.Clear();
-                Confirm(m, "button2_Click");
+                Ui.Click(m, "button2_Click");
                 Ui.Message("Keine Sanitäter in der Bereitschaft");
                 Assert.Equal(before, Ui.Sql("SELECT id FROM alert").Count);
             }
             finally
             {
                 Ui.Run(() => { foreach (GSA g in Application.OpenForms.OfType<GSA>().ToList()) g.Close(); });
-                CloseMain(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -198,7 +173,7 @@ namespace SSD_Main.Tests
                 Ui.Message("Benachrichtigung wurde gesendet");
                 Assert.Equal(new[] { "BEN/" + id + "/Treffen/Heute 14 Uhr" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
             }
-            finally { Ui.Sql("DELETE FROM user_data WHERE id=@0", id); CloseMain(m); }
+            finally { Ui.Sql("DELETE FROM user_data WHERE id=@0", id); Ui.CloseMain(m); }
         }
 
         [Fact]
@@ -224,7 +199,7 @@ namespace SSD_Main.Tests
             Main m = OpenMain();
             try
             {
-                Confirm(m, "ribbonButton33_Click");
+                Ui.Click(m, "ribbonButton33_Click");
                 Assert.True(Ui.Until(() => Properties.Settings.Default.SDienstDate == Today));
                 Assert.True(Ui.Field<RibbonTab>(m, "ribbonTab9").Visible);
                 Assert.Equal(new[] { "BEN/" + id + "/Sonderdienst/Der Sonderdienstplan ist ab SOFORT in Kraft" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
@@ -234,7 +209,7 @@ namespace SSD_Main.Tests
                 Properties.Settings.Default.SDienstDate = "";
                 Properties.Settings.Default.Save();
                 Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
-                CloseMain(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -256,7 +231,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
                 Environment.SetEnvironmentVariable("TZ", null);
                 TimeZoneInfo.ClearCachedData();
                 Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
