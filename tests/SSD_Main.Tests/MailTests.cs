@@ -218,6 +218,7 @@ namespace SSD_Main.Tests
         public void At1515AllMedicsGoOffDutyOnceADay()
         {
             int id = Medic("Feierabend Fritz", 1);
+            string tz = Environment.GetEnvironmentVariable("TZ");
             int off = 20 - DateTime.UtcNow.Hour;
             if (off > 14) off -= 24;
             Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (off >= 0 ? "-" : "+") + Math.Abs(off));
@@ -228,11 +229,15 @@ namespace SSD_Main.Tests
             {
                 Assert.True(Ui.Until(() => Properties.Settings.Default.offDate == Today, 30000));
                 Assert.Equal(2, Ui.Sql("SELECT status FROM user_data WHERE id=@0", id)[0][0]);
+                // Einmal am Tag: wer danach wieder in den Dienst geht, bleibt es.
+                Ui.Sql("UPDATE user_data SET status=1 WHERE id=@0", id);
+                Thread.Sleep(12000);
+                Assert.Equal(1, Ui.Sql("SELECT status FROM user_data WHERE id=@0", id)[0][0]);
             }
             finally
             {
                 Ui.CloseMain(m);
-                Environment.SetEnvironmentVariable("TZ", null);
+                Environment.SetEnvironmentVariable("TZ", tz);
                 TimeZoneInfo.ClearCachedData();
                 Ui.Sql("DELETE FROM user_data WHERE id=@0", id);
             }
