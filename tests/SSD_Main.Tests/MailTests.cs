@@ -55,18 +55,11 @@ namespace SSD_Main.Tests
             return found;
         }
 
-        // Nach 15:15 setzt Main alle Sanitäter außer Dienst, wenn offDate nicht heute ist: das verhindert es.
-        private static Main OpenMain()
-        {
-            Properties.Settings.Default.offDate = Today;
-            return Ui.OpenMain();
-        }
-
         [Fact]
         public void SekMailShowsAlertWithItsTextAndIsDeleted()
         {
             string text = "SEK Einsatz Turnhalle " + Guid.NewGuid().ToString("N");
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 string sent = null;
@@ -93,7 +86,7 @@ namespace SSD_Main.Tests
         public void AktiveAlarmeTabShowsWhileAnAlertIsActive()
         {
             Ui.Sql("INSERT INTO alert (sw, alert_usr, ort, zeit, extra) VALUES ('Tabtest', '', '', '', '')");
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 RibbonTab tab = Ui.Field<RibbonTab>(m, "ribbonTab3");
@@ -109,7 +102,7 @@ namespace SSD_Main.Tests
         {
             Ui.Sql("UPDATE user_data SET status=2 WHERE status=1");
             int a = Medic("GSA Anna", 1), b = Medic("GSA Bernd", 1);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Clear();
@@ -137,7 +130,7 @@ namespace SSD_Main.Tests
         {
             Ui.Sql("UPDATE user_data SET status=2 WHERE status=1");
             int before = Ui.Sql("SELECT id FROM alert").Count;
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Clear();
@@ -156,7 +149,7 @@ namespace SSD_Main.Tests
         public void SndBenSendsBenMailToChosenMedic()
         {
             int id = Medic("Ben Berta", 2);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Click(m, "ribbonButton35_Click");
@@ -196,7 +189,7 @@ namespace SSD_Main.Tests
         public void SonderdienstActivationSendsBenToMedicsOnDuty()
         {
             int id = Medic("Sonder Sina", 1);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Click(m, "ribbonButton33_Click");
@@ -223,8 +216,8 @@ namespace SSD_Main.Tests
             if (off > 14) off -= 24;
             Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (off >= 0 ? "-" : "+") + Math.Abs(off));
             TimeZoneInfo.ClearCachedData();
-            Properties.Settings.Default.offDate = "";
             Main m = Ui.OpenMain();
+            Properties.Settings.Default.offDate = "";
             try
             {
                 Assert.True(Ui.Until(() => Properties.Settings.Default.offDate == Today, 30000));

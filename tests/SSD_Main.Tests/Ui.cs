@@ -81,6 +81,8 @@ namespace SSD_Main.Tests
         /// <summary>Öffnet Main für den PC-Benutzer uid, wie login es tut.</summary>
         public static Main OpenMain(int uid = 1)
         {
+            // Die 15:15-Umstellung ist für heute schon gelaufen, sonst ändert sie die Status der Tests.
+            Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
             return Run(() => { Main m = new Main(uid); m.Show(); return m; });
         }
 
