@@ -28,33 +28,6 @@ namespace SSD_Main.Tests
             c.Send(new MailMessage("api@alerts.example", "api@alerts.example", "alert", body));
         }
 
-        // Liest das Postfach, löscht die Mails, auf die match passt (außer delete ist false), und gibt ihre Texte zurück.
-        private static List<string> Take(Func<string, bool> match, bool delete = true)
-        {
-            List<string> found = new List<string>();
-            OpenPop.Pop3.Pop3Client c = new OpenPop.Pop3.Pop3Client();
-            c.Connect(Properties.Settings.Default.pop3_server, 995, true);
-            c.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
-            for (int i = c.GetMessageCount(); i > 0; i--)
-            {
-                OpenPop.Mime.MessagePart p = c.GetMessage(i).FindFirstPlainTextVersion();
-                string text = p == null ? "" : p.GetBodyAsText().Trim();
-                if (match(text)) { found.Add(text); if (delete) c.DeleteMessage(i); }
-            }
-            c.Disconnect();
-            return found;
-        }
-
-        // Wartet, bis alle erwarteten Mails da sind (oder die Zeit um ist), und nimmt sie heraus.
-        private static List<string> TakeAll(Func<string, bool> match, int count)
-        {
-            List<string> found = new List<string>();
-            Ui.Until(() => { found.AddRange(Take(match)); return found.Count >= count; }, 30000);
-            Thread.Sleep(2000);
-            found.AddRange(Take(match));
-            return found;
-        }
-
         [Fact]
         public void SekMailShowsAlertWithItsTextAndIsDeleted()
         {
@@ -72,14 +45,14 @@ namespace SSD_Main.Tests
                     Ui.Until(() => (w = Application.OpenForms.OfType<alert>().FirstOrDefault(a => Ui.Field<Label>(a, "label2").Text.Contains(sent))) != null, 30000);
                 }
                 Assert.NotNull(w);
-                Assert.True(Ui.Until(() => Take(t => t == sent, false).Count == 0, 15000));
+                Assert.True(Ui.Until(() => Ui.Mails(t => t == sent, 0, false).Count == 0, 15000));
                 Ui.Click(w, "button1_Click");
                 allert al = Ui.Open<allert>();
                 Ui.Run(() => al.Close());
                 Ui.Click(w, "button2_Click");
                 Assert.True(Ui.Until(() => !Application.OpenForms.OfType<alert>().Contains(w)));
             }
-            finally { Take(t => t.Contains(text)); Ui.CloseMain(m); }
+            finally { Ui.Mails(t => t.Contains(text)); Ui.CloseMain(m); }
         }
 
         [Fact]
@@ -109,7 +82,7 @@ namespace SSD_Main.Tests
                 Ui.Click(m, "button2_Click");
                 Ui.Open<GSA>();
                 Ui.Message("Großschadenslage wurde gemeldet");
-                List<string> mails = TakeAll(t => t == "GSA/" + a || t == "GSA/" + b, 2);
+                List<string> mails = Ui.Mails(t => t == "GSA/" + a || t == "GSA/" + b, 2);
                 Assert.Equal(2, mails.Count);
                 Assert.Contains("GSA/" + a, mails);
                 Assert.Contains("GSA/" + b, mails);
@@ -164,7 +137,7 @@ namespace SSD_Main.Tests
                 Ui.Clear();
                 Ui.Call(f, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("Benachrichtigung wurde gesendet");
-                Assert.Equal(new[] { "BEN/" + id + "/Treffen/Heute 14 Uhr" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
+                Assert.Equal(new[] { "BEN/" + id + "/Treffen/Heute 14 Uhr" }, Ui.Mails(t => t.StartsWith("BEN/" + id + "/"), 1));
             }
             finally { Ui.Sql("DELETE FROM user_data WHERE id=@0", id); Ui.CloseMain(m); }
         }
@@ -180,7 +153,7 @@ namespace SSD_Main.Tests
                 Ui.Call(f, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("Bitte einen Titel eingeben");
                 Thread.Sleep(2000);
-                Assert.Empty(Take(t => t.StartsWith("BEN/" + id + "/")));
+                Assert.Empty(Ui.Mails(t => t.StartsWith("BEN/" + id + "/")));
             }
             finally { Ui.Run(() => f.Close()); Ui.Sql("DELETE FROM user_data WHERE id=@0", id); }
         }
@@ -195,7 +168,7 @@ namespace SSD_Main.Tests
                 Ui.Click(m, "ribbonButton33_Click");
                 Assert.True(Ui.Until(() => Properties.Settings.Default.SDienstDate == Today));
                 Assert.True(Ui.Field<RibbonTab>(m, "ribbonTab9").Visible);
-                Assert.Equal(new[] { "BEN/" + id + "/Sonderdienst/Der Sonderdienstplan ist ab SOFORT in Kraft" }, TakeAll(t => t.StartsWith("BEN/" + id + "/"), 1));
+                Assert.Equal(new[] { "BEN/" + id + "/Sonderdienst/Der Sonderdienstplan ist ab SOFORT in Kraft" }, Ui.Mails(t => t.StartsWith("BEN/" + id + "/"), 1));
             }
             finally
             {

@@ -164,6 +164,30 @@ namespace SSD_Main.Tests
             host.BeginInvoke(new Action(() => mi.Invoke(o, new object[] { null, EventArgs.Empty })));
         }
 
+        /// <summary>
+        /// Liest das geteilte Postfach, bis count passende Mails da sind (höchstens 30 s), löscht sie (außer delete
+        /// ist false) und gibt ihre Texte zurück.
+        /// </summary>
+        public static List<string> Mails(Func<string, bool> match, int count = 0, bool delete = true)
+        {
+            List<string> found = new List<string>();
+            Until(() =>
+            {
+                OpenPop.Pop3.Pop3Client c = new OpenPop.Pop3.Pop3Client();
+                c.Connect(Properties.Settings.Default.pop3_server, 995, true);
+                c.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
+                for (int i = c.GetMessageCount(); i > 0; i--)
+                {
+                    OpenPop.Mime.MessagePart p = c.GetMessage(i).FindFirstPlainTextVersion();
+                    string text = p == null ? "" : p.GetBodyAsText().Trim();
+                    if (match(text)) { found.Add(text); if (delete) c.DeleteMessage(i); }
+                }
+                c.Disconnect();
+                return found.Count >= count;
+            }, 30000);
+            return found;
+        }
+
         /// <summary>Führt SQL auf der Datenbank des Programms aus und gibt die Zeilen zurück.</summary>
         public static List<object[]> Sql(string sql, params object[] args)
         {
