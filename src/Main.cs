@@ -1000,7 +1000,7 @@ namespace SSD_Main
 
         private void ribbonOrbRecentItem4_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo(Directory.GetCurrentDirectory() + "/log/log.txt") { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo("xdg-open", "\"" + Directory.GetCurrentDirectory() + "/log/log.txt\"") { UseShellExecute = false });
         }
         #region PCUser
         private void ribbonButton15_Click(object sender, EventArgs e)
