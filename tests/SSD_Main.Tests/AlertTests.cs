@@ -45,21 +45,37 @@ namespace SSD_Main.Tests
             return found;
         }
 
-        // Main zieht um 15:15 alle Sanitäter aus dem Dienst; offDate = heute hält die Testsanitäter im Dienst.
+        // Main zieht ab 15:15 alle Sanitäter aus dem Dienst; offDate = heute hält die Testsanitäter im Dienst.
+        static string offDate;
         static Main OpenMain()
         {
+            offDate = Properties.Settings.Default.offDate;
             Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
             return Ui.OpenMain();
         }
 
-        static allert OpenAllert(Main m, string medic, string sw, string ort)
+        // Main.Dispose würde die Seiten (home, curr_alert, history) mit entsorgen, die das nächste Main wieder einhängt.
+        static void CloseMain(Main m)
+        {
+            Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.Clear());
+            Ui.CloseMain(m);
+            Properties.Settings.Default.offDate = offDate;
+        }
+
+        static List<string> Column(DataGridView g, int c)
+        {
+            return Ui.Run(() => g.Rows.Cast<DataGridViewRow>().Select(x => (string)x.Cells[c].Value).ToList());
+        }
+
+        static allert OpenAllert(Main m, string sw, string ort, params string[] medics)
         {
             Ui.Click(m, "button1_Click");
             allert f = Ui.Open<allert>();
             Ui.Run(() =>
             {
                 CheckedListBox list = Ui.Field<CheckedListBox>(f, "checkedListBox1");
-                list.SetItemChecked(list.Items.IndexOf(medic), true);
+                foreach (string medic in medics)
+                    list.SetItemChecked(list.Items.IndexOf(medic), true);
                 Ui.Field<TextBox>(f, "textBox1").Text = sw;
                 Ui.Field<TextBox>(f, "textBox2").Text = ort;
                 Ui.Field<TextBox>(f, "textBox3").Text = "Zusatz " + ort;
@@ -75,8 +91,7 @@ namespace SSD_Main.Tests
             Main m = OpenMain();
             try
             {
-                allert f = OpenAllert(m, a, sw, ort);
-                Ui.Run(() => { CheckedListBox l = Ui.Field<CheckedListBox>(f, "checkedListBox1"); l.SetItemChecked(l.Items.IndexOf(b), true); });
+                allert f = OpenAllert(m, sw, ort, a, b);
                 Ui.Clear();
                 Ui.Call(f, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("Alarm wurde ausgelöst");
@@ -93,7 +108,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
                 Ui.Sql("DELETE FROM user_data WHERE name IN (@0, @1)", a, b);
                 Ui.Sql("DELETE FROM alert WHERE sw=@0", sw);
             }
@@ -107,7 +122,7 @@ namespace SSD_Main.Tests
             Main m = OpenMain();
             try
             {
-                allert f = OpenAllert(m, a, "", ort);
+                allert f = OpenAllert(m, "", ort, a);
                 Ui.Clear();
                 Ui.Call(f, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("Bitte ein Stichwort eingeben");
@@ -117,7 +132,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
                 Ui.Sql("DELETE FROM user_data WHERE name=@0", a);
             }
         }
@@ -134,14 +149,15 @@ namespace SSD_Main.Tests
                 curr_alert c = curr_alert.Instance;
                 Ui.Call(c, "button1_Click", null, EventArgs.Empty);
                 DataGridView g = Ui.Field<DataGridView>(c, "dataGridView1");
-                Ui.Run(() => { DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().Single(x => (string)x.Cells[1].Value == sw); g.CurrentCell = r.Cells[0]; });
+                int i = Column(g, 1).IndexOf(sw);
+                Ui.Run(() => g.CurrentCell = g.Rows[i].Cells[0]);
                 Ui.Call(c, "button2_Click", null, EventArgs.Empty);
                 Assert.Equal(1, Ui.Sql("SELECT state FROM alert WHERE id=@0", id)[0][0]);
-                Assert.DoesNotContain(sw, Ui.Run(() => g.Rows.Cast<DataGridViewRow>().Select(x => (string)x.Cells[1].Value).ToList()));
+                Assert.DoesNotContain(sw, Column(g, 1));
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
                 Ui.Sql("DELETE FROM alert WHERE sw=@0", sw);
             }
         }
@@ -157,13 +173,12 @@ namespace SSD_Main.Tests
             {
                 Ui.Call(m, "label6_Click", null, EventArgs.Empty);
                 Ui.Call(history.Instance, "button1_Click", null, EventArgs.Empty);
-                DataGridView g = Ui.Field<DataGridView>(history.Instance, "dataGridView1");
-                List<string> sws = Ui.Run(() => g.Rows.Cast<DataGridViewRow>().Select(x => (string)x.Cells[1].Value).ToList());
+                List<string> sws = Column(Ui.Field<DataGridView>(history.Instance, "dataGridView1"), 1);
                 Assert.InRange(sws.IndexOf(neu), 0, sws.IndexOf(old) - 1);
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
                 Ui.Sql("DELETE FROM alert WHERE sw IN (@0, @1)", old, neu);
             }
         }
@@ -198,7 +213,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
                 Ui.Sql("DELETE FROM protokoll WHERE alert_id IN (@0, @1)", id, otherId);
                 Ui.Sql("DELETE FROM alert WHERE sw IN (@0, @1)", sw, other);
             }
@@ -221,7 +236,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Ui.CloseMain(m);
+                CloseMain(m);
             }
         }
     }
