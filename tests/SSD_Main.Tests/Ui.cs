@@ -37,7 +37,11 @@ namespace SSD_Main.Tests
                 c.CreateControl();
                 IntPtr h = c.Handle;
                 ready.Set();
-                Application.Run();
+                // Eine Ausnahme im UI-Thread beendet sonst unter Mono die Nachrichtenschleife.
+                Application.ThreadException += (s, e) => { lock (messages) messages.Add("Ausnahme: " + e.Exception); };
+                // Beenden (Application.Exit) endet die Schleife: sie läuft für die übrigen Tests weiter.
+                while (true)
+                    Application.Run();
             });
             t.SetApartmentState(ApartmentState.STA);
             t.IsBackground = true;
@@ -58,8 +62,8 @@ namespace SSD_Main.Tests
                     messages.Add((string)Field(f, "msgbox_text"));
                 }
                 Button b = ((Button[])Field(f, "buttons")).Where(x => x != null).FirstOrDefault(x => Accept
-                    ? x.DialogResult == DialogResult.OK || x.DialogResult == DialogResult.Yes
-                    : x.DialogResult == DialogResult.Cancel || x.DialogResult == DialogResult.No);
+                    ? x.Text == "OK" || x.Text == "Yes"
+                    : x.Text == "Cancel" || x.Text == "No");
                 f.BeginInvoke(new Action(() => { if (b != null) b.PerformClick(); else f.Close(); }));
             }
         }
@@ -77,6 +81,8 @@ namespace SSD_Main.Tests
         /// <summary>Öffnet Main für den PC-Benutzer uid, wie login es tut.</summary>
         public static Main OpenMain(int uid = 1)
         {
+            // Die 15:15-Umstellung ist für heute schon gelaufen, sonst ändert sie die Status der Tests.
+            Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
             return Run(() => { Main m = new Main(uid); m.Show(); return m; });
         }
 
@@ -87,6 +93,8 @@ namespace SSD_Main.Tests
             {
                 typeof(Main).GetField("isAlertCheckRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
                 typeof(Main).GetField("isGetStatusRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
+                // Die Seiten (home.Instance ...) leben weiter wie im Programm, das Main nie verwirft.
+                Field<Panel>(m, "panel5").Controls.Clear();
                 m.Dispose();
             });
         }
