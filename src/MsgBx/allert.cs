@@ -172,10 +172,7 @@ namespace SSD_Main.MsgBx
             this.button1.Location = new Point(20, 275);
             this.button1.Size = new Size(520, 45);
             this.button1.Text = "Alarmieren";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            this.AutoScaleDimensions = new SizeF(7F, 15F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new Size(560, 335);
             this.Controls.Add(this.label1);

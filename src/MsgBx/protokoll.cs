@@ -144,10 +144,7 @@ namespace SSD_Main.MsgBx
             this.button1.Location = new Point(20, 365);
             this.button1.Size = new Size(520, 35);
             this.button1.Text = "Speichern";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            this.AutoScaleDimensions = new SizeF(7F, 15F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new Size(560, 415);
             this.Controls.Add(this.label1);

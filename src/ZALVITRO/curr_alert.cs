@@ -2,13 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using SSD_Main.log;
 
 namespace SSD_Main.ZALVITRO
 {
     public class curr_alert : UserControl
     {
         private static curr_alert _instance;
-        private MySql.Data.MySqlClient.MySqlConnection conn;
+        private MySqlConnection conn;
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
@@ -27,8 +29,8 @@ namespace SSD_Main.ZALVITRO
         {
             InitializeComponent();
 
-            string MyConnectionString = "server=" + SSD_Main.Properties.Settings.Default.db_server + ";user=root;database=" + SSD_Main.Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
-            conn = new MySql.Data.MySqlClient.MySqlConnection(MyConnectionString);
+            string MyConnectionString = "server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
+            conn = new MySqlConnection(MyConnectionString);
         }
 
         private void curr_alert_Load(object sender, EventArgs e)
@@ -53,9 +55,9 @@ namespace SSD_Main.ZALVITRO
             }
             try
             {
-                SSD_Main.log.Logging log = new SSD_Main.log.Logging();
+                Logging log = new Logging();
                 log.write("Beende Alarm " + dataGridView1.CurrentRow.Cells[0].Value, false, "curr_alert.cs");
-                MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("UPDATE alert SET state='1' WHERE id=@id;", conn);
+                MySqlCommand cmd = new MySqlCommand("UPDATE alert SET state='1' WHERE id=@id;", conn);
                 cmd.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Cells[0].Value);
                 conn.Open();
                 cmd.ExecuteNonQuery();
@@ -64,7 +66,7 @@ namespace SSD_Main.ZALVITRO
             }
             catch (Exception ex)
             {
-                SSD_Main.log.Logging logerror = new SSD_Main.log.Logging();
+                Logging logerror = new Logging();
                 logerror.write("Fehler beim Beenden des Alarms. Fehler: " + ex.Message, true, "curr_alert.cs");
                 MessageBox.Show("Fehler beim Beenden des Alarms\n\nFehler:\n" + ex.Message, "SSD Aktive Alarme", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -82,9 +84,9 @@ namespace SSD_Main.ZALVITRO
             try
             {
                 dataGridView1.Rows.Clear();
-                MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("SELECT * FROM alert WHERE state='0';", conn);
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM alert WHERE state='0';", conn);
                 conn.Open();
-                MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
+                MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     dataGridView1.Rows.Add(dr[0].ToString(), dr[1].ToString(), dr[2].ToString(), dr[3].ToString(), dr[4].ToString(), dr[5].ToString());
@@ -92,7 +94,7 @@ namespace SSD_Main.ZALVITRO
             }
             catch (Exception ex)
             {
-                SSD_Main.log.Logging logerror = new SSD_Main.log.Logging();
+                Logging logerror = new Logging();
                 logerror.write("Fehler beim Abrufen der aktiven Alarme. Fehler: " + ex.Message, true, "curr_alert.cs");
                 MessageBox.Show("Fehler beim Abrufen der aktiven Alarme\n\nFehler:\n" + ex.Message, "SSD Aktive Alarme", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -147,7 +149,6 @@ namespace SSD_Main.ZALVITRO
             this.button1.Location = new Point(0, 17);
             this.button1.Size = new Size(282, 59);
             this.button1.Text = "Aktualisieren";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             this.button2.BackColor = Color.Red;
             this.button2.FlatStyle = FlatStyle.Flat;
@@ -156,10 +157,7 @@ namespace SSD_Main.ZALVITRO
             this.button2.Location = new Point(290, 17);
             this.button2.Size = new Size(282, 59);
             this.button2.Text = "Alarm beenden";
-            this.button2.UseVisualStyleBackColor = false;
             this.button2.Click += new EventHandler(this.button2_Click);
-            this.AutoScaleDimensions = new SizeF(7F, 15F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.dataGridView1);

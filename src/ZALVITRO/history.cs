@@ -2,13 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using SSD_Main.log;
 
 namespace SSD_Main.ZALVITRO
 {
     public class history : UserControl
     {
         private static history _instance;
-        private MySql.Data.MySqlClient.MySqlConnection conn;
+        private MySqlConnection conn;
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
@@ -26,8 +28,8 @@ namespace SSD_Main.ZALVITRO
         {
             InitializeComponent();
 
-            string MyConnectionString = "server=" + SSD_Main.Properties.Settings.Default.db_server + ";user=root;database=" + SSD_Main.Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
-            conn = new MySql.Data.MySqlClient.MySqlConnection(MyConnectionString);
+            string MyConnectionString = "server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
+            conn = new MySqlConnection(MyConnectionString);
         }
 
         private void history_Load(object sender, EventArgs e)
@@ -47,12 +49,12 @@ namespace SSD_Main.ZALVITRO
         {
             try
             {
-                SSD_Main.log.Logging log = new SSD_Main.log.Logging();
+                Logging log = new Logging();
                 log.write("Rufe Alarmierungsverlauf ab", false, "history.cs");
                 dataGridView1.Rows.Clear();
-                MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("SELECT * FROM alert ORDER BY id DESC;", conn);
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM alert ORDER BY id DESC;", conn);
                 conn.Open();
-                MySql.Data.MySqlClient.MySqlDataReader dr = cmd.ExecuteReader();
+                MySqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     dataGridView1.Rows.Add(dr[4].ToString(), dr[1].ToString(), dr[3].ToString(), dr[2].ToString(), dr[5].ToString(), dr[6].ToString() == "0" ? "aktiv" : "beendet");
@@ -60,7 +62,7 @@ namespace SSD_Main.ZALVITRO
             }
             catch (Exception ex)
             {
-                SSD_Main.log.Logging logerror = new SSD_Main.log.Logging();
+                Logging logerror = new Logging();
                 logerror.write("Fehler beim Abrufen des Alarmierungsverlaufs. Fehler: " + ex.Message, true, "history.cs");
                 MessageBox.Show("Fehler beim Abrufen des Alarmierungsverlaufs\n\nFehler:\n" + ex.Message, "SSD Alarmierungsverlauf", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -112,10 +114,7 @@ namespace SSD_Main.ZALVITRO
             this.button1.Location = new Point(0, 17);
             this.button1.Size = new Size(282, 59);
             this.button1.Text = "Aktualisieren";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            this.AutoScaleDimensions = new SizeF(7F, 15F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.button1);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.label1);

@@ -45,23 +45,6 @@ namespace SSD_Main.Tests
             return found;
         }
 
-        // Main zieht ab 15:15 alle Sanitäter aus dem Dienst; offDate = heute hält die Testsanitäter im Dienst.
-        static string offDate;
-        static Main OpenMain()
-        {
-            offDate = Properties.Settings.Default.offDate;
-            Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
-            return Ui.OpenMain();
-        }
-
-        // Main.Dispose würde die Seiten (home, curr_alert, history) mit entsorgen, die das nächste Main wieder einhängt.
-        static void CloseMain(Main m)
-        {
-            Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.Clear());
-            Ui.CloseMain(m);
-            Properties.Settings.Default.offDate = offDate;
-        }
-
         static List<string> Column(DataGridView g, int c)
         {
             return Ui.Run(() => g.Rows.Cast<DataGridViewRow>().Select(x => (string)x.Cells[c].Value).ToList());
@@ -88,7 +71,7 @@ namespace SSD_Main.Tests
         {
             string a = Uniq(), b = Uniq(), sw = Uniq(), ort = Uniq();
             string ida = AddMedic(a), idb = AddMedic(b);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 allert f = OpenAllert(m, sw, ort, a, b);
@@ -108,7 +91,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
                 Ui.Sql("DELETE FROM user_data WHERE name IN (@0, @1)", a, b);
                 Ui.Sql("DELETE FROM alert WHERE sw=@0", sw);
             }
@@ -119,7 +102,7 @@ namespace SSD_Main.Tests
         {
             string a = Uniq(), ort = Uniq();
             AddMedic(a);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 allert f = OpenAllert(m, "", ort, a);
@@ -132,7 +115,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
                 Ui.Sql("DELETE FROM user_data WHERE name=@0", a);
             }
         }
@@ -142,7 +125,7 @@ namespace SSD_Main.Tests
         {
             string sw = Uniq();
             string id = AddAlert(sw, 0);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Call(m, "ribbonButton13_Click", null, EventArgs.Empty);
@@ -157,7 +140,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
                 Ui.Sql("DELETE FROM alert WHERE sw=@0", sw);
             }
         }
@@ -168,7 +151,7 @@ namespace SSD_Main.Tests
             string old = Uniq(), neu = Uniq();
             AddAlert(old, 1);
             AddAlert(neu, 0);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Call(m, "label6_Click", null, EventArgs.Empty);
@@ -178,7 +161,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
                 Ui.Sql("DELETE FROM alert WHERE sw IN (@0, @1)", old, neu);
             }
         }
@@ -188,7 +171,7 @@ namespace SSD_Main.Tests
         {
             string sw = Uniq(), other = Uniq();
             string id = AddAlert(sw, 1), otherId = AddAlert(other, 1);
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 Ui.Click(m, "ribbonButton12_Click");
@@ -213,7 +196,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
                 Ui.Sql("DELETE FROM protokoll WHERE alert_id IN (@0, @1)", id, otherId);
                 Ui.Sql("DELETE FROM alert WHERE sw IN (@0, @1)", sw, other);
             }
@@ -222,7 +205,7 @@ namespace SSD_Main.Tests
         [Fact]
         public void ProtokollWithoutEinsatzSavesNothing()
         {
-            Main m = OpenMain();
+            Main m = Ui.OpenMain();
             try
             {
                 int before = Ui.Sql("SELECT * FROM protokoll").Count;
@@ -236,7 +219,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                CloseMain(m);
+                Ui.CloseMain(m);
             }
         }
     }
