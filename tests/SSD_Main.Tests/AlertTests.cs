@@ -25,15 +25,20 @@ namespace SSD_Main.Tests
             return Ui.Sql("SELECT id FROM user_data WHERE name=@0", name)[0][0].ToString();
         }
 
-        // Holt die Mails mit part aus dem geteilten Postfach und löscht sie.
+        // Holt die Mails mit part aus dem geteilten Postfach und löscht sie; ist das Postfach belegt
+        // (Verbindungsgrenze des Servers), wird es erneut versucht.
         static List<string> TakeMails(string part, int count)
         {
             List<string> found = new List<string>();
             Ui.Until(() =>
             {
                 OpenPop.Pop3.Pop3Client c = new OpenPop.Pop3.Pop3Client();
-                c.Connect("localhost", 995, true);
-                c.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
+                try
+                {
+                    c.Connect("localhost", 995, true);
+                    c.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
+                }
+                catch (Exception) { c.Disconnect(); return false; }
                 for (int i = c.GetMessageCount(); i >= 1; i--)
                 {
                     string body = c.GetMessage(i).FindFirstPlainTextVersion().GetBodyAsText().Trim();
@@ -41,7 +46,7 @@ namespace SSD_Main.Tests
                 }
                 c.Disconnect();
                 return found.Count >= count;
-            }, 60000);
+            }, 120000);
             return found;
         }
 
