@@ -25,31 +25,6 @@ namespace SSD_Main.Tests
             return Ui.Sql("SELECT id FROM user_data WHERE name=@0", name)[0][0].ToString();
         }
 
-        // Holt die Mails mit part aus dem geteilten Postfach und löscht sie; ist das Postfach belegt
-        // (Verbindungsgrenze des Servers), wird es erneut versucht.
-        static List<string> TakeMails(string part, int count)
-        {
-            List<string> found = new List<string>();
-            Ui.Until(() =>
-            {
-                OpenPop.Pop3.Pop3Client c = new OpenPop.Pop3.Pop3Client();
-                try
-                {
-                    c.Connect("localhost", 995, true);
-                    c.Authenticate("api@alerts.example", "MAIL_PASSWORD_PLACEHOLDER");
-                }
-                catch (Exception) { c.Disconnect(); return false; }
-                for (int i = c.GetMessageCount(); i >= 1; i--)
-                {
-                    string body = c.GetMessage(i).FindFirstPlainTextVersion().GetBodyAsText().Trim();
-                    if (body.Contains(part)) { found.Add(body); c.DeleteMessage(i); }
-                }
-                c.Disconnect();
-                return found.Count >= count;
-            }, 120000);
-            return found;
-        }
-
         static List<string> Column(DataGridView g, int c)
         {
             return Ui.Run(() => g.Rows.Cast<DataGridViewRow>().Select(x => (string)x.Cells[c].Value).ToList());
@@ -89,7 +64,7 @@ namespace SSD_Main.Tests
                 Assert.Matches(new Regex(@"^\d\d\.\d\d\.\d{4} \d\d:\d\d$"), (string)row[4]);
                 Assert.Equal("Zusatz " + ort, row[5]);
                 Assert.Equal(0, row[6]);
-                List<string> mails = TakeMails(sw, 2);
+                List<string> mails = Ui.Mails(t => t.Contains(sw), 2);
                 Assert.Equal(2, mails.Count);
                 Assert.Contains("ALERT/" + ida + "/" + sw + "/" + ort + "/Zusatz " + ort, mails);
                 Assert.Contains("ALERT/" + idb + "/" + sw + "/" + ort + "/Zusatz " + ort, mails);
