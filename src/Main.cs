@@ -272,7 +272,6 @@ namespace SSD_Main
                                     alert a = new alert(msg);
                                     a.Show();
                                 }
-                                client.Disconnect();
                             }
                         }
                     }
@@ -280,6 +279,7 @@ namespace SSD_Main
                     {
                         Debug.WriteLine("Keine Email");
                     }
+                    client.Disconnect();
 
                     //ActiveAlert
                     MySqlConnection con1 = new MySqlConnection(connStr);
@@ -1000,7 +1000,7 @@ namespace SSD_Main
 
         private void ribbonOrbRecentItem4_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo(Directory.GetCurrentDirectory() + "/log/log.txt") { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo("xdg-open", "\"" + Directory.GetCurrentDirectory() + "/log/log.txt\"") { UseShellExecute = false });
         }
         #region PCUser
         private void ribbonButton15_Click(object sender, EventArgs e)
