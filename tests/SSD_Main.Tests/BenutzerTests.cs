@@ -84,7 +84,9 @@ namespace SSD_Main.Tests
         {
             string name = Unique("San");
             Ui.Sql("INSERT INTO user_data (name, klasse, status) VALUES (@0, '9a', 2)", name);
-            Main m = Ui.OpenMain();
+            // Über die Anmeldung wie im Programm: dort wartet das Laden der Panels, bis Main gezeigt ist.
+            login l;
+            Main m = Login(out l, "admin", "admin");
             try
             {
                 Panel p = null;
@@ -99,6 +101,7 @@ namespace SSD_Main.Tests
             finally
             {
                 Ui.CloseMain(m);
+                Ui.Run(() => l.Dispose());
                 Ui.Sql("DELETE FROM user_data WHERE name=@0", name);
             }
         }
