@@ -1,5 +1,6 @@
 #!/bin/bash
-# Richtet diese Maschine (Debian 12, als root) für SSD_Main ein: Pakete, MariaDB mit Schema, Mail-Server-Ersatz.
+# Richtet diese Maschine (Debian 12, als root) für SSD_Main ein: Pakete, MariaDB mit Schema, Mail-Server-Ersatz,
+# Update-Server-Ersatz.
 # Läuft auf einer frischen Maschine und erneut auf einer, auf der er schon lief.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -18,4 +19,10 @@ SQL
 mysql -uroot < db/ssd.sql
 
 bash stubs/mail-server.sh
+
+# Update-Server-Ersatz: stubs/update auf localhost:8765 (update_url), nur wenn dort noch keiner lauscht
+if ! (exec 3<>/dev/tcp/127.0.0.1/8765) 2>/dev/null; then
+  setsid nohup python3 -m http.server --bind 127.0.0.1 8765 --directory "$PWD/stubs/update" >/dev/null 2>&1 &
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/8765) 2>/dev/null && break; sleep 0.1; done
+fi
 echo "setup ready"

@@ -899,7 +899,7 @@ namespace SSD_Main
 
         private void ribbonButton6_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo(Directory.GetCurrentDirectory() + "/help/Hilfe SSD.chm") { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo("xdg-open", "\"" + Directory.GetCurrentDirectory() + "/help/Hilfe SSD.chm\"") { UseShellExecute = false });
         }
 
         #region Support
@@ -1212,7 +1212,7 @@ namespace SSD_Main
         {
             if(e.KeyCode == Keys.F1)
             {
-                Process.Start(new ProcessStartInfo(Directory.GetCurrentDirectory() + "/help/Hilfe SSD.chm") { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + Directory.GetCurrentDirectory() + "/help/Hilfe SSD.chm\"") { UseShellExecute = false });
             }
         }
 
