@@ -3,6 +3,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SSD_Main.MsgBx;
 using SSD_Main.ZALVITRO;
@@ -17,6 +19,52 @@ namespace SSD_Main.Tests
             return Ui.Run(() => Ui.Field<Control>(o, field).Text);
         }
 
+        /// <summary>Wartet, bis Main die Seite T in panel5 zeigt (auf dem UI-Thread erzeugt).</summary>
+        private static T Page<T>(Main m) where T : Control
+        {
+            T page = null;
+            Assert.True(Ui.Until(() => (page = Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.OfType<T>().FirstOrDefault())) != null));
+            return page;
+        }
+
+        /// <summary>
+        /// Löst die Seiten (statische Instance wie home, mobZ) aus panel5, bevor Ui.CloseMain Main verwirft:
+        /// sonst werden sie mit Main verworfen, und das nächste Main scheitert beim Laden an home.
+        /// </summary>
+        private static void Close(Main m)
+        {
+            Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.Clear());
+            Ui.CloseMain(m);
+        }
+
+        /// <summary>
+        /// Ruft einen Handler auf und bestätigt seine Rückfrage mit "Ja". Unter Mono tragen die Ja/OK-Knöpfe
+        /// der MessageBox kein DialogResult, Ui.Accept = true schließt sie daher als Abbrechen; solange hält
+        /// dieser Helfer Ui's Schließer an und klickt selbst den ersten Knopf (Ja/OK).
+        /// </summary>
+        private static string CallConfirmed(object o, string handler)
+        {
+            System.Threading.Timer closer = (System.Threading.Timer)typeof(Ui).GetField("closer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            closer.Change(Timeout.Infinite, Timeout.Infinite);
+            string text = null;
+            try
+            {
+                using (new System.Threading.Timer(_ =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated);
+                    if (box == null || text != null) return;
+                    text = Ui.Field<string>(box, "msgbox_text");
+                    box.BeginInvoke(new Action(() => Ui.Field<Button[]>(box, "buttons")[0].PerformClick()));
+                }, null, 100, 100))
+                    Ui.Call(o, handler, null, EventArgs.Empty);
+                return text;
+            }
+            finally
+            {
+                closer.Change(100, 100);
+            }
+        }
+
         [Fact]
         public void PhoneStatsListsAndDeletesChosenDevice()
         {
@@ -27,19 +75,19 @@ namespace SSD_Main.Tests
             {
                 Ui.Clear();
                 Ui.Click(m, "ribbonButton27_Click");
-                DataGridView grid = Ui.Field<DataGridView>(phone_stats.Instance, "dataGridView1");
+                phone_stats page = Page<phone_stats>(m);
+                DataGridView grid = Ui.Field<DataGridView>(page, "dataGridView1");
                 DataGridViewRow row = null;
                 Assert.True(Ui.Until(() => (row = Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[1].Value == name))) != null));
                 Ui.Run(() => grid.CurrentCell = row.Cells[1]);
-                Ui.Call(phone_stats.Instance, "button2_Click", null, EventArgs.Empty);
-                Ui.Message(name + "\" wirklich gelöscht");
+                Assert.Contains(name + "\" wirklich gelöscht", CallConfirmed(page, "button2_Click"));
                 Assert.Empty(Ui.Sql("SELECT * FROM geraete WHERE name=@0;", name));
                 Assert.DoesNotContain(name, Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToList()));
             }
             finally
             {
                 Ui.Sql("DELETE FROM geraete WHERE name=@0;", name);
-                Ui.CloseMain(m);
+                Close(m);
             }
         }
 
@@ -68,7 +116,7 @@ namespace SSD_Main.Tests
             {
                 Ui.Sql("DELETE FROM geraete WHERE name=@0;", name);
                 Ui.Sql("DELETE FROM user_data WHERE name=@0;", owner);
-                Ui.CloseMain(m);
+                Close(m);
             }
         }
 
@@ -102,18 +150,19 @@ namespace SSD_Main.Tests
             try
             {
                 Ui.Click(m, "label3_Click");
-                Assert.True(Ui.Until(() => Text(mobZ.Instance, "label2") == "Die mobile Zentrale ist nicht aktiv."));
-                Ui.Call(mobZ.Instance, "button1_Click", null, EventArgs.Empty);
+                mobZ page = Page<mobZ>(m);
+                Assert.True(Ui.Until(() => Text(page, "label2") == "Die mobile Zentrale ist nicht aktiv."));
+                Ui.Call(page, "button1_Click", null, EventArgs.Empty);
                 Assert.Equal(1, Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0]));
-                Assert.Equal("Die mobile Zentrale ist aktiv.", Text(mobZ.Instance, "label2"));
-                Ui.Call(mobZ.Instance, "button1_Click", null, EventArgs.Empty);
+                Assert.Equal("Die mobile Zentrale ist aktiv.", Text(page, "label2"));
+                Ui.Call(page, "button1_Click", null, EventArgs.Empty);
                 Assert.Equal(2, Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0]));
             }
             finally
             {
                 Ui.Sql("UPDATE user_data SET status=@0 WHERE id=3;", old);
                 Properties.Settings.Default.offDate = offDate;
-                Ui.CloseMain(m);
+                Close(m);
             }
         }
 
@@ -141,7 +190,7 @@ namespace SSD_Main.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
-                Ui.CloseMain(m);
+                Close(m);
                 Directory.Delete(dir, true);
             }
         }
@@ -159,7 +208,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Ui.CloseMain(m);
+                Close(m);
             }
         }
 
@@ -198,7 +247,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Ui.CloseMain(m);
+                Close(m);
             }
         }
 
@@ -211,9 +260,10 @@ namespace SSD_Main.Tests
             {
                 Ui.Clear();
                 Ui.Click(m, "ribbonOrbMenuItem4_Click");
-                Assert.True(Ui.Until(() => Text(einstellungen.Instance, "textBox3") == smtp && Text(einstellungen.Instance, "textBox2") == Properties.Settings.Default.db_name));
-                Ui.Run(() => Ui.Field<TextBox>(einstellungen.Instance, "textBox3").Text = "smtp.test4711");
-                Ui.Call(einstellungen.Instance, "button1_Click", null, EventArgs.Empty);
+                einstellungen page = Page<einstellungen>(m);
+                Assert.True(Ui.Until(() => Text(page, "textBox3") == smtp && Text(page, "textBox2") == Properties.Settings.Default.db_name));
+                Ui.Run(() => Ui.Field<TextBox>(page, "textBox3").Text = "smtp.test4711");
+                Ui.Call(page, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("nächsten Start");
                 // Eine neue Settings-Instanz liest, was gespeichert ist.
                 Assert.Equal("smtp.test4711", new Properties.Settings().smtp_server);
@@ -222,7 +272,7 @@ namespace SSD_Main.Tests
             {
                 Properties.Settings.Default.smtp_server = smtp;
                 Properties.Settings.Default.Save();
-                Ui.CloseMain(m);
+                Close(m);
             }
         }
     }
