@@ -18,7 +18,6 @@ namespace SSD_Main
         private TextBox textBox2;
         private CheckBox checkBox1;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
 
@@ -91,14 +90,6 @@ namespace SSD_Main
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -109,59 +100,28 @@ namespace SSD_Main
             this.checkBox1 = new CheckBox();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
-            this.label1.Name = "label1";
             this.label1.Text = "Benutzername";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(20, 58);
-            this.label2.Name = "label2";
             this.label2.Text = "Passwort";
-            // 
-            // textBox1
-            // 
             this.textBox1.Location = new Point(130, 20);
-            this.textBox1.Name = "textBox1";
             this.textBox1.Size = new Size(200, 23);
-            this.textBox1.TabIndex = 0;
-            // 
-            // textBox2
-            // 
             this.textBox2.Location = new Point(130, 55);
-            this.textBox2.Name = "textBox2";
             this.textBox2.PasswordChar = '*';
             this.textBox2.Size = new Size(200, 23);
-            this.textBox2.TabIndex = 1;
-            // 
-            // checkBox1
-            // 
             this.checkBox1.AutoSize = true;
             this.checkBox1.Location = new Point(130, 88);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.TabIndex = 2;
             this.checkBox1.Text = "Angemeldet bleiben";
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(130, 120);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(200, 35);
-            this.button1.TabIndex = 3;
             this.button1.Text = "Anmelden";
             this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // login
-            // 
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;

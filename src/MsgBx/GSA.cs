@@ -10,7 +10,6 @@ namespace SSD_Main.MsgBx
         private Label label1;
         private Label label2;
         private Button button1;
-        private IContainer components = null;
 
         /// <summary>
         /// Rotes Fenster einer ausgelösten Großschadenslage (Main.button2_Click) mit der Uhrzeit der Auslösung.
@@ -27,14 +26,6 @@ namespace SSD_Main.MsgBx
             this.Close();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -42,41 +33,25 @@ namespace SSD_Main.MsgBx
             this.label2 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.Dock = DockStyle.Top;
-            this.label1.Font = new Font("Microsoft Sans Serif", 36F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 36F, FontStyle.Bold);
             this.label1.ForeColor = Color.White;
-            this.label1.Name = "label1";
             this.label1.Size = new Size(800, 200);
             this.label1.Text = "Großschadensereignis";
             this.label1.TextAlign = ContentAlignment.BottomCenter;
-            // 
-            // label2
-            // 
             this.label2.Dock = DockStyle.Top;
-            this.label2.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label2.ForeColor = Color.White;
-            this.label2.Name = "label2";
             this.label2.Size = new Size(800, 100);
             this.label2.TextAlign = ContentAlignment.MiddleCenter;
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.White;
             this.button1.Dock = DockStyle.Bottom;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Name = "button1";
+            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular);
             this.button1.Size = new Size(800, 70);
-            this.button1.TabIndex = 0;
             this.button1.Text = "Schließen";
             this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // GSA
-            // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Red;

@@ -17,7 +17,6 @@ namespace SSD_Main.MsgBx
         private DateTimePicker dateTimePicker1;
         private DateTimePicker dateTimePicker2;
         private Button button1;
-        private IContainer components = null;
 
         public addDienst()
         {
@@ -92,14 +91,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private ComboBox newCombo(int y)
         {

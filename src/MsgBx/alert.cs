@@ -11,7 +11,6 @@ namespace SSD_Main.MsgBx
         private Label label2;
         private Button button1;
         private Button button2;
-        private IContainer components = null;
 
         /// <summary>
         /// Zeigt den Text eines eingegangenen SEK-Alarms (Main.alert_checkAsync).
@@ -34,14 +33,6 @@ namespace SSD_Main.MsgBx
             this.Close();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -50,53 +41,32 @@ namespace SSD_Main.MsgBx
             this.button1 = new Button();
             this.button2 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.ForeColor = Color.White;
             this.label1.Location = new Point(20, 15);
-            this.label1.Name = "label1";
             this.label1.Text = "SEK-Alarm";
-            // 
-            // label2
-            // 
-            this.label2.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Bold);
             this.label2.ForeColor = Color.White;
             this.label2.Location = new Point(20, 80);
-            this.label2.Name = "label2";
             this.label2.Size = new Size(760, 250);
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular);
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(20, 345);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(370, 55);
-            this.button1.TabIndex = 0;
             this.button1.Text = "Alarmierung öffnen";
             this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // button2
-            // 
             this.button2.BackColor = Color.White;
             this.button2.FlatStyle = FlatStyle.Flat;
-            this.button2.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button2.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular);
             this.button2.Location = new Point(410, 345);
-            this.button2.Name = "button2";
             this.button2.Size = new Size(370, 55);
-            this.button2.TabIndex = 1;
             this.button2.Text = "Schließen";
             this.button2.UseVisualStyleBackColor = false;
             this.button2.Click += new EventHandler(this.button2_Click);
-            // 
-            // alert
-            // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Red;

@@ -20,7 +20,6 @@ namespace SSD_Main.MsgBx
         private TextBox textBox2;
         private TextBox textBox3;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
 
@@ -122,14 +121,6 @@ namespace SSD_Main.MsgBx
             client.Send(mail);
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

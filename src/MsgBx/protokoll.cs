@@ -15,7 +15,6 @@ namespace SSD_Main.MsgBx
         private ComboBox comboBox1;
         private TextBox textBox1;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
         // alert.id zu jedem Eintrag von comboBox1
@@ -107,14 +106,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -19,7 +19,6 @@ namespace SSD_Main.MsgBx
         private TextBox textBox1;
         private TextBox textBox2;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
         private List<string> ids = new List<string>();
@@ -94,14 +93,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -113,66 +104,31 @@ namespace SSD_Main.MsgBx
             this.textBox2 = new TextBox();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
-            this.label1.Name = "label1";
             this.label1.Text = "Sanitäter";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(20, 58);
-            this.label2.Name = "label2";
             this.label2.Text = "Titel";
-            // 
-            // label3
-            // 
             this.label3.AutoSize = true;
             this.label3.Location = new Point(20, 93);
-            this.label3.Name = "label3";
             this.label3.Text = "Text";
-            // 
-            // comboBox1
-            // 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.Location = new Point(100, 20);
-            this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(300, 23);
-            this.comboBox1.TabIndex = 0;
-            // 
-            // textBox1
-            // 
             this.textBox1.Location = new Point(100, 55);
-            this.textBox1.Name = "textBox1";
             this.textBox1.Size = new Size(300, 23);
-            this.textBox1.TabIndex = 1;
-            // 
-            // textBox2
-            // 
             this.textBox2.Location = new Point(100, 90);
             this.textBox2.Multiline = true;
-            this.textBox2.Name = "textBox2";
             this.textBox2.Size = new Size(300, 100);
-            this.textBox2.TabIndex = 2;
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(100, 205);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(300, 35);
-            this.button1.TabIndex = 3;
             this.button1.Text = "Senden";
             this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // sndBen
-            // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;

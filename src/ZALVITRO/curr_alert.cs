@@ -15,7 +15,6 @@ namespace SSD_Main.ZALVITRO
         private DataGridView dataGridView1;
         private Button button1;
         private Button button2;
-        private IContainer components = null;
         public static curr_alert Instance
         {
             get
@@ -104,14 +103,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -16,7 +16,6 @@ namespace SSD_Main.ZALVITRO
         private Label label2;
         private Label label3;
         private DataGridView dataGridView1;
-        private IContainer components = null;
 
         public static home Instance
         {
@@ -90,14 +89,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

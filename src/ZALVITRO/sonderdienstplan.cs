@@ -14,7 +14,6 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
-        private IContainer components = null;
 
         public static sonderdienstplan Instance
         {
@@ -74,14 +73,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

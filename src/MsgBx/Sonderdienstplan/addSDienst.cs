@@ -14,7 +14,6 @@ namespace SSD_Main.MsgBx.Sonderdienstplan
         private ComboBox comboBox1;
         private ComboBox comboBox2;
         private Button button1;
-        private IContainer components = null;
 
         public addSDienst()
         {
@@ -72,14 +71,6 @@ namespace SSD_Main.MsgBx.Sonderdienstplan
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

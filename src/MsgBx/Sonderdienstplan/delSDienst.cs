@@ -15,7 +15,6 @@ namespace SSD_Main.MsgBx.Sonderdienstplan
         private List<string> ids = new List<string>();
         private ListBox listBox1;
         private Button button1;
-        private IContainer components = null;
 
         public delSDienst()
         {
@@ -72,14 +71,6 @@ namespace SSD_Main.MsgBx.Sonderdienstplan
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
