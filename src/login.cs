@@ -28,9 +28,7 @@ namespace SSD_Main
             connStr = "server=" + Settings.Default.db_server + ";user=root;database=" + Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER";
         }
 
-        /// <summary>
-        /// Passwörter werden als SHA-256 (hex) gespeichert und verglichen.
-        /// </summary>
+        // Passwörter werden als SHA-256 (hex) gespeichert und verglichen.
         public static string hash(string text)
         {
             using (SHA256 sha = SHA256.Create())

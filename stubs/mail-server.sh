@@ -1,10 +1,6 @@
 #!/bin/bash
-# Stand-in for the real mail provider (smtp/pop3.strato.de): a local postfix + dovecot with the mailbox Main.cs uses.
-# Adapted from ../shared/mail-server.sh (verified on this machine kind: Mono's SmtpClient send and a MailKit POP3S
-# fetch pass with certificate checks on). Debian 12, root, no systemd. Safe to run again: it stops the running
-# services, keeps the existing certificate and mailbox, and starts them anew.
-# postfix  : SMTP :25, STARTTLS, SASL AUTH via dovecot, delivers alerts.example via LMTP to dovecot
-# dovecot  : POP3S :995 (implicit TLS), one virtual mailbox api@alerts.example
+# Stand-in for the real mail provider: local postfix (SMTP :25, STARTTLS, AUTH via dovecot) and dovecot
+# (POP3S :995) with the one mailbox Main.cs uses. Debian 12, root, no systemd; safe to run again.
 set -euo pipefail
 export DEBIAN_FRONTEND=noninteractive
 U=api@alerts.example P=MAIL_PASSWORD_PLACEHOLDER C=/etc/mailtest

@@ -11,9 +11,7 @@ namespace SSD_Main.MsgBx
         private Label label2;
         private Button button1;
 
-        /// <summary>
-        /// Rotes Fenster einer ausgelösten Großschadenslage (Main.button2_Click) mit der Uhrzeit der Auslösung.
-        /// </summary>
+        // Rotes Fenster einer ausgelösten Großschadenslage (Main.button2_Click) mit der Uhrzeit der Auslösung.
         public GSA()
         {
             InitializeComponent();

@@ -9,7 +9,6 @@ namespace SSD_Main.MsgBx
     {
         private Label label1;
         private ProgressBar progressBar1;
-        private IContainer components = null;
 
         public LoadGetData()
         {
@@ -23,14 +22,6 @@ namespace SSD_Main.MsgBx
                 open.Invoke(new MethodInvoker(CreateHandle));
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -38,15 +29,13 @@ namespace SSD_Main.MsgBx
             this.progressBar1 = new ProgressBar();
             this.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Regular);
             this.label1.Location = new Point(12, 15);
             this.label1.Size = new Size(220, 24);
-            this.label1.TabIndex = 0;
             this.label1.Text = "Daten werden geladen...";
             this.progressBar1.Location = new Point(16, 52);
             this.progressBar1.Size = new Size(276, 20);
             this.progressBar1.Style = ProgressBarStyle.Marquee;
-            this.progressBar1.TabIndex = 1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(308, 88);

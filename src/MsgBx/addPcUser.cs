@@ -9,10 +9,7 @@ namespace SSD_Main.MsgBx
 {
     public class addPcUser : Form
     {
-        /// <summary>
-        /// Die Rechte-Spalten von pc_user (Spalte 5 bis 21 ohne die ungenutzte "reserviert") mit ihrem Text;
-        /// Main.getUserRights blendet aus, was "0" ist.
-        /// </summary>
+        // Die Rechte-Spalten von pc_user (Spalte 5 bis 21 ohne die ungenutzte "reserviert") mit ihrem Text; Main.getUserRights blendet aus, was "0" ist.
         private static readonly string[,] rights = {
             { "alarmierung", "Alarmierung" }, { "grossschaden", "Großschadensereignis" },
             { "app_user_add", "App-Benutzer hinzufügen" }, { "app_user_del", "App-Benutzer löschen" },
@@ -32,7 +29,6 @@ namespace SSD_Main.MsgBx
         private CheckBox checkBox1;
         private CheckBox[] right;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
 
@@ -83,14 +79,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

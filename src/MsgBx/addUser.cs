@@ -18,7 +18,6 @@ namespace SSD_Main.MsgBx
         private TextBox textBox3;
         private TextBox textBox4;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
 
@@ -60,14 +59,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -12,9 +12,7 @@ namespace SSD_Main.MsgBx
         private Button button1;
         private Button button2;
 
-        /// <summary>
-        /// Zeigt den Text eines eingegangenen SEK-Alarms (Main.alert_checkAsync).
-        /// </summary>
+        // Zeigt den Text eines eingegangenen SEK-Alarms (Main.alert_checkAsync).
         public alert(string msg)
         {
             InitializeComponent();

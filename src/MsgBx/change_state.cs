@@ -14,7 +14,6 @@ namespace SSD_Main.MsgBx
         private Button button1;
         private Button button2;
         private Button button3;
-        private IContainer components = null;
 
         private string connStr;
         private string id;
@@ -47,9 +46,7 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        /// <summary>
-        /// Text eines Status aus user_data: 1 im Dienst, 2 außer Dienst, 4 Einsatz.
-        /// </summary>
+        // Text eines Status aus user_data: 1 im Dienst, 2 außer Dienst, 4 Einsatz.
         public static string text(string status)
         {
             if (status == "1")
@@ -97,14 +94,6 @@ namespace SSD_Main.MsgBx
             setStatus("4");
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -115,7 +104,7 @@ namespace SSD_Main.MsgBx
             this.button3 = new Button();
             this.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold);
             this.label1.Location = new Point(12, 12);
             this.label2.AutoSize = true;
             this.label2.Location = new Point(14, 45);

@@ -12,16 +12,13 @@ namespace SSD_Main.MsgBx
     {
         private Label label1;
         private Button button1;
-        private IContainer components = null;
 
         public checkUpdate()
         {
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Liest die neueste Versionsnummer von update_url und vergleicht sie mit der Version der Assembly.
-        /// </summary>
+        // Liest die neueste Versionsnummer von update_url und vergleicht sie mit der Version der Assembly.
         private void checkUpdate_Load(object sender, EventArgs e)
         {
             Version akt = new Version(Assembly.GetExecutingAssembly().GetName().Version.ToString(3));
@@ -50,43 +47,22 @@ namespace SSD_Main.MsgBx
             this.Close();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
             this.label1 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.Location = new Point(20, 20);
-            this.label1.Name = "label1";
             this.label1.Size = new Size(340, 50);
             this.label1.Text = "Suche nach Updates ...";
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(140, 80);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(100, 35);
-            this.button1.TabIndex = 0;
             this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // checkUpdate
-            // 
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;

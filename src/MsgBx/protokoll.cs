@@ -70,9 +70,7 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        /// <summary>
-        /// Speichert den Bericht; ein Einsatz hat einen Bericht, ein vorhandener wird überschrieben.
-        /// </summary>
+        // Speichert den Bericht; ein Einsatz hat einen Bericht, ein vorhandener wird überschrieben.
         private void button1_Click(object sender, EventArgs e)
         {
             if (comboBox1.SelectedIndex < 0)

@@ -13,7 +13,6 @@ namespace SSD_Main.MsgBx
         private Label label1;
         private ComboBox comboBox1;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
         private List<string> id = new List<string>();
@@ -70,14 +69,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

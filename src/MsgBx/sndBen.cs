@@ -31,9 +31,7 @@ namespace SSD_Main.MsgBx
             getSan();
         }
 
-        /// <summary>
-        /// Füllt die Auswahl mit den Sanitätern (ohne die Mobile Zentrale, id 3).
-        /// </summary>
+        // Füllt die Auswahl mit den Sanitätern (ohne die Mobile Zentrale, id 3).
         private void getSan()
         {
             try

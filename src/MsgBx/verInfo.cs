@@ -11,7 +11,6 @@ namespace SSD_Main.MsgBx
         private Label label1;
         private Label label2;
         private Button button1;
-        private IContainer components = null;
 
         public verInfo()
         {
@@ -28,14 +27,6 @@ namespace SSD_Main.MsgBx
             this.Close();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -43,35 +34,18 @@ namespace SSD_Main.MsgBx
             this.label2 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Bold);
             this.label1.Location = new Point(20, 20);
-            this.label1.Name = "label1";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(22, 60);
-            this.label2.Name = "label2";
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(120, 95);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(100, 35);
-            this.button1.TabIndex = 0;
             this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // verInfo
-            // 
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;

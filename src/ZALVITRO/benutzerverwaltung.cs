@@ -15,7 +15,6 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
-        private IContainer components = null;
 
         public static benutzerverwaltung Instance
         {
@@ -44,9 +43,7 @@ namespace SSD_Main.ZALVITRO
             getUser();
         }
 
-        /// <summary>
-        /// Lädt die Sanitäter (user_data ohne die Mobile Zentrale, id 3) neu in die Tabelle.
-        /// </summary>
+        // Lädt die Sanitäter (user_data ohne die Mobile Zentrale, id 3) neu in die Tabelle.
         private void getUser()
         {
             try
@@ -72,14 +69,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -89,7 +78,7 @@ namespace SSD_Main.ZALVITRO
             ((ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(300, 17);
             this.label1.Text = "App Benutzerverwaltung";
             this.dataGridView1.AllowUserToAddRows = false;
@@ -106,7 +95,7 @@ namespace SSD_Main.ZALVITRO
             this.dataGridView1.Size = new Size(1874, 601);
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular);
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(0, 17);
             this.button1.Size = new Size(282, 59);

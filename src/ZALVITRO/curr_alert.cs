@@ -42,9 +42,7 @@ namespace SSD_Main.ZALVITRO
             getAlerts();
         }
 
-        /// <summary>
-        /// Beendet den gewählten Alarm (state 1) und lädt die Liste neu.
-        /// </summary>
+        // Beendet den gewählten Alarm (state 1) und lädt die Liste neu.
         private void button2_Click(object sender, EventArgs e)
         {
             if (dataGridView1.CurrentRow == null)
@@ -75,9 +73,7 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        /// <summary>
-        /// Lädt die Alarme mit state 0; die Spalten folgen der Tabelle alert.
-        /// </summary>
+        // Lädt die Alarme mit state 0; die Spalten folgen der Tabelle alert.
         private void getAlerts()
         {
             try

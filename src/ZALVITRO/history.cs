@@ -41,9 +41,7 @@ namespace SSD_Main.ZALVITRO
             getHistory();
         }
 
-        /// <summary>
-        /// Lädt alle Alarme, den neuesten (höchste id) zuerst; zeit ist Text und taugt nicht zum Sortieren.
-        /// </summary>
+        // Lädt alle Alarme, den neuesten (höchste id) zuerst; zeit ist Text und taugt nicht zum Sortieren.
         private void getHistory()
         {
             try

@@ -41,9 +41,7 @@ namespace SSD_Main.ZALVITRO
                 getHome();
         }
 
-        /// <summary>
-        /// Zeigt das heutige Datum, die Dienste, deren Zeitraum von-bis heute enthält, und den heutigen Sonderdienst.
-        /// </summary>
+        // Zeigt das heutige Datum, die Dienste, deren Zeitraum von-bis heute enthält, und den heutigen Sonderdienst.
         private void getHome()
         {
             MySqlConnection conn = new MySqlConnection(connStr);

@@ -15,7 +15,6 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private Label label2;
         private Button button1;
-        private IContainer components = null;
 
         public static mobZ Instance
         {
@@ -38,9 +37,7 @@ namespace SSD_Main.ZALVITRO
             getState();
         }
 
-        /// <summary>
-        /// Die mobile Zentrale ist die Zeile 3 von user_data: Status 1 aktiv, 2 nicht aktiv.
-        /// </summary>
+        // Die mobile Zentrale ist die Zeile 3 von user_data: Status 1 aktiv, 2 nicht aktiv.
         private void getState()
         {
             try
@@ -88,14 +85,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -103,37 +92,20 @@ namespace SSD_Main.ZALVITRO
             this.label2 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(0, 17);
-            this.label1.Name = "label1";
             this.label1.Text = "Mobile Zentrale";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
-            this.label2.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Font = new Font("Microsoft Sans Serif", 18F);
             this.label2.Location = new Point(4, 89);
-            this.label2.Name = "label2";
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Font = new Font("Microsoft Sans Serif", 24F);
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(4, 140);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(400, 59);
-            this.button1.TabIndex = 0;
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // mobZ
-            // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.button1);

@@ -42,9 +42,7 @@ namespace SSD_Main.ZALVITRO
             getPlan();
         }
 
-        /// <summary>
-        /// Lädt alle Zeilen von sonder_dienst neu in die Tabelle.
-        /// </summary>
+        // Lädt alle Zeilen von sonder_dienst neu in die Tabelle.
         private void getPlan()
         {
             MySqlConnection conn = new MySqlConnection(connStr);

@@ -7,9 +7,7 @@ namespace SSD_Main.log
     {
         private static readonly object sync = new object();
 
-        /// <summary>
-        /// Hängt eine Zeile mit Datum, Art und Quelle an log/log.txt im aktuellen Verzeichnis an.
-        /// </summary>
+        // Hängt eine Zeile mit Datum, Art und Quelle an log/log.txt im aktuellen Verzeichnis an.
         public void write(string text, bool isError, string source)
         {
             lock (sync)

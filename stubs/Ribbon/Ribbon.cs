@@ -5,14 +5,12 @@ using System.Linq;
 
 namespace System.Windows.Forms
 {
-    /// <summary>A header row with the orb and the visible tabs, below it the selected tab's visible panels.</summary>
+    // A header row with the orb and the visible tabs, below it the selected tab's visible panels.
     public class Ribbon : Control
     {
         private const int CaptionHeight = 24;
-        private const int ImageSize = 32;
 
         private readonly ContextMenuStrip orbMenu = new ContextMenuStrip();
-        private readonly Dictionary<Image, Image> thumbnails = new Dictionary<Image, Image>();
         private RibbonWindowMode borderMode;
         private string orbText;
         private RibbonTab selectedTab;
@@ -35,7 +33,7 @@ namespace System.Windows.Forms
         public int PanelCaptionHeight { get; set; }
         public bool Minimized { get; set; }
 
-        /// <summary>With a custom drawn caption the top strip belongs to the window title, so it is left free.</summary>
+        // With a custom drawn caption the top strip belongs to the window title, so it is left free.
         public RibbonWindowMode BorderMode
         {
             get { return borderMode; }
@@ -54,7 +52,7 @@ namespace System.Windows.Forms
             set { selectedTab = value; UpdateView(); }
         }
 
-        /// <summary>Redraws now on the UI thread, later from other threads, and once the handle exists if it does not yet.</summary>
+        // Redraws now on the UI thread, later from other threads, and once the handle exists if it does not yet.
         internal void UpdateView()
         {
             if (!IsHandleCreated)
@@ -81,18 +79,6 @@ namespace System.Windows.Forms
         {
             base.OnHandleCreated(e);
             Rebuild();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                orbMenu.Dispose();
-                foreach (Image thumbnail in thumbnails.Values)
-                    thumbnail.Dispose();
-                thumbnails.Clear();
-            }
-            base.Dispose(disposing);
         }
 
         private void Rebuild()
@@ -141,7 +127,7 @@ namespace System.Windows.Forms
             int x = 6;
             foreach (RibbonButton button in panel.Items.OfType<RibbonButton>().Where(b => b.Visible))
             {
-                Image image = Thumbnail(button.LargeImage ?? button.Image ?? button.SmallImage);
+                Image image = button.LargeImage ?? button.Image ?? button.SmallImage;
                 CheckBox control = MakeToggle(button.Text, image, button.Checked, button.Enabled, button.PerformClick);
                 control.SetBounds(x, 18, 90, 86);
                 control.TextImageRelation = TextImageRelation.ImageAboveText;
@@ -165,7 +151,7 @@ namespace System.Windows.Forms
             return toggle;
         }
 
-        /// <summary>Filled on opening only, so that no item is removed while its own Click runs.</summary>
+        // Filled on opening only, so that no item is removed while its own Click runs.
         private void ShowOrbMenu(Control orb)
         {
             orbMenu.Items.Clear();
@@ -189,16 +175,6 @@ namespace System.Windows.Forms
                     AddMenuItems(menuItem.DropDownItems, button.DropDownItems);
                 target.Add(menuItem);
             }
-        }
-
-        private Image Thumbnail(Image image)
-        {
-            if (image == null)
-                return null;
-            Image thumbnail;
-            if (!thumbnails.TryGetValue(image, out thumbnail))
-                thumbnails[image] = thumbnail = new Bitmap(image, ImageSize, ImageSize);
-            return thumbnail;
         }
     }
 }

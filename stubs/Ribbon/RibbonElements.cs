@@ -11,7 +11,7 @@ namespace System.Windows.Forms
     public enum RibbonButtonStyle { Normal, DropDown, SplitDropDown, DropDownListItem }
     public enum RibbonElementSizeMode { None, Overflow, DropDown, Compact, Medium, Large }
 
-    /// <summary>Common base of tabs, panels and items: a change of a shown property redraws the owning ribbon.</summary>
+    // Common base of tabs, panels and items: a change of a shown property redraws the owning ribbon.
     public abstract class RibbonElement
     {
         private string text;
@@ -43,7 +43,7 @@ namespace System.Windows.Forms
         }
     }
 
-    /// <summary>A list that ties its elements to their parent (or ribbon) and redraws on change.</summary>
+    // A list that ties its elements to their parent (or ribbon) and redraws on change.
     public class RibbonCollection<T> : Collection<T> where T : RibbonElement
     {
         private readonly RibbonElement parent;
@@ -142,7 +142,7 @@ namespace System.Windows.Forms
 
     public class RibbonOrbOptionButton : RibbonButton { }
 
-    /// <summary>The contents of the orb's drop-down; the looks are kept but not used.</summary>
+    // The contents of the orb's drop-down; the looks are kept but not used.
     public class RibbonOrbDropDown
     {
         internal RibbonOrbDropDown(Ribbon owner)

@@ -22,13 +22,13 @@ namespace SSD_Main.Tests
             return Convert.ToInt32(Ui.Sql(sql, args)[0][0]);
         }
 
-        /// <summary>Schreibt die Texte der Reihe nach in textBox1, textBox2, ...</summary>
+        // Schreibt die Texte der Reihe nach in textBox1, textBox2, ...
         private static void Fill(Form f, params string[] texts)
         {
             Ui.Run(() => { for (int i = 0; i < texts.Length; i++) Ui.Field<TextBox>(f, "textBox" + (i + 1)).Text = texts[i]; });
         }
 
-        /// <summary>Meldet sich über ein neues Anmeldefenster an; login öffnet Main selbst.</summary>
+        // Meldet sich über ein neues Anmeldefenster an; login öffnet Main selbst.
         private static Main Login(out login l, string user, string pw)
         {
             Properties.Settings.Default.stayLogged = false;

@@ -20,7 +20,7 @@ namespace SSD_Main.Tests
         private static Control host;
         private static System.Threading.Timer closer;
 
-        /// <summary>true: OK/Ja wird geklickt, false: Abbrechen/Nein.</summary>
+        // true: OK/Ja wird geklickt, false: Abbrechen/Nein.
         public static bool Accept = true;
 
         static Ui()
@@ -78,7 +78,7 @@ namespace SSD_Main.Tests
             return (T)host.Invoke(f);
         }
 
-        /// <summary>Öffnet Main für den PC-Benutzer uid, wie login es tut.</summary>
+        // Öffnet Main für den PC-Benutzer uid, wie login es tut.
         public static Main OpenMain(int uid = 1)
         {
             // Die 15:15-Umstellung ist für heute schon gelaufen, sonst ändert sie die Status der Tests.
@@ -86,7 +86,7 @@ namespace SSD_Main.Tests
             return Run(() => { Main m = new Main(uid); m.Show(); return m; });
         }
 
-        /// <summary>Hält die Hintergrund-Threads von Main an und schließt es.</summary>
+        // Hält die Hintergrund-Threads von Main an und schließt es.
         public static void CloseMain(Main m)
         {
             Run(() =>
@@ -99,13 +99,13 @@ namespace SSD_Main.Tests
             });
         }
 
-        /// <summary>Leert die Liste der gesehenen MessageBox-Texte.</summary>
+        // Leert die Liste der gesehenen MessageBox-Texte.
         public static void Clear()
         {
             lock (messages) messages.Clear();
         }
 
-        /// <summary>Wartet auf eine MessageBox, deren Text part enthält.</summary>
+        // Wartet auf eine MessageBox, deren Text part enthält.
         public static string Message(string part, int ms = 20000)
         {
             string m = null;
@@ -126,7 +126,7 @@ namespace SSD_Main.Tests
             return cond();
         }
 
-        /// <summary>Wartet auf ein offenes Formular des Typs T.</summary>
+        // Wartet auf ein offenes Formular des Typs T.
         public static T Open<T>(int ms = 20000) where T : Form
         {
             T f = null;
@@ -150,24 +150,21 @@ namespace SSD_Main.Tests
             return (T)Field(o, name);
         }
 
-        /// <summary>Ruft eine (private) Methode auf dem UI-Thread auf, z. B. einen Click-Handler.</summary>
+        // Ruft eine (private) Methode auf dem UI-Thread auf, z. B. einen Click-Handler.
         public static object Call(object o, string name, params object[] args)
         {
             MethodInfo mi = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
             return Run(() => mi.Invoke(o, args));
         }
 
-        /// <summary>Stößt einen Click-Handler an, ohne auf ihn zu warten (er darf einen Dialog zeigen).</summary>
+        // Stößt einen Click-Handler an, ohne auf ihn zu warten (er darf einen Dialog zeigen).
         public static void Click(object o, string handler)
         {
             MethodInfo mi = o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             host.BeginInvoke(new Action(() => mi.Invoke(o, new object[] { null, EventArgs.Empty })));
         }
 
-        /// <summary>
-        /// Liest das geteilte Postfach, bis count passende Mails da sind (höchstens 30 s), löscht sie (außer delete
-        /// ist false) und gibt ihre Texte zurück.
-        /// </summary>
+        // Liest das geteilte Postfach, bis count passende Mails da sind (höchstens 30 s), löscht sie (außer delete ist false) und gibt ihre Texte zurück.
         public static List<string> Mails(Func<string, bool> match, int count = 0, bool delete = true)
         {
             List<string> found = new List<string>();
@@ -188,7 +185,7 @@ namespace SSD_Main.Tests
             return found;
         }
 
-        /// <summary>Führt SQL auf der Datenbank des Programms aus und gibt die Zeilen zurück.</summary>
+        // Führt SQL auf der Datenbank des Programms aus und gibt die Zeilen zurück.
         public static List<object[]> Sql(string sql, params object[] args)
         {
             List<object[]> rows = new List<object[]>();
