@@ -98,30 +98,24 @@ namespace SSD_Main.MsgBx
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
-            this.label1.Name = "label1";
             this.label1.Text = "Gerätename";
             // 
             // label2
             // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(20, 58);
-            this.label2.Name = "label2";
             this.label2.Text = "Besitzer";
             // 
             // textBox1
             // 
             this.textBox1.Location = new Point(130, 20);
-            this.textBox1.Name = "textBox1";
             this.textBox1.Size = new Size(200, 23);
-            this.textBox1.TabIndex = 0;
             // 
             // comboBox1
             // 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.Location = new Point(130, 55);
-            this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(200, 23);
-            this.comboBox1.TabIndex = 1;
             // 
             // button1
             // 
@@ -129,11 +123,8 @@ namespace SSD_Main.MsgBx
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(130, 95);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(200, 35);
-            this.button1.TabIndex = 2;
             this.button1.Text = "Hinzufügen";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
             // addPhone

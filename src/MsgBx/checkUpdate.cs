@@ -68,7 +68,6 @@ namespace SSD_Main.MsgBx
             // label1
             // 
             this.label1.Location = new Point(20, 20);
-            this.label1.Name = "label1";
             this.label1.Size = new Size(340, 50);
             this.label1.Text = "Suche nach Updates ...";
             // 
@@ -78,11 +77,8 @@ namespace SSD_Main.MsgBx
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(140, 80);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(100, 35);
-            this.button1.TabIndex = 0;
             this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
             // checkUpdate

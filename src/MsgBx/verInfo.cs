@@ -47,15 +47,13 @@ namespace SSD_Main.MsgBx
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Bold);
             this.label1.Location = new Point(20, 20);
-            this.label1.Name = "label1";
             // 
             // label2
             // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(22, 60);
-            this.label2.Name = "label2";
             // 
             // button1
             // 
@@ -63,11 +61,8 @@ namespace SSD_Main.MsgBx
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(120, 95);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(100, 35);
-            this.button1.TabIndex = 0;
             this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
             // verInfo

@@ -97,9 +97,8 @@ namespace SSD_Main.ZALVITRO
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(0, 17);
-            this.label1.Name = "label1";
             this.label1.Text = "Einstellungen";
             // 
             // label2 - label6
@@ -124,32 +123,24 @@ namespace SSD_Main.ZALVITRO
             // 
             this.textBox1.Location = new Point(150, 90);
             this.textBox1.Size = new Size(400, 23);
-            this.textBox1.TabIndex = 0;
             this.textBox2.Location = new Point(150, 125);
             this.textBox2.Size = new Size(400, 23);
-            this.textBox2.TabIndex = 1;
             this.textBox3.Location = new Point(150, 160);
             this.textBox3.Size = new Size(400, 23);
-            this.textBox3.TabIndex = 2;
             this.textBox4.Location = new Point(150, 195);
             this.textBox4.Size = new Size(400, 23);
-            this.textBox4.TabIndex = 3;
             this.textBox5.Location = new Point(150, 230);
             this.textBox5.Size = new Size(400, 23);
-            this.textBox5.TabIndex = 4;
             // 
             // button1
             // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Font = new Font("Microsoft Sans Serif", 24F);
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(150, 275);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(282, 59);
-            this.button1.TabIndex = 5;
             this.button1.Text = "Speichern";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
             // einstellungen

@@ -107,29 +107,24 @@ namespace SSD_Main.ZALVITRO
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(0, 17);
-            this.label1.Name = "label1";
             this.label1.Text = "Mobile Zentrale";
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Font = new Font("Microsoft Sans Serif", 18F);
             this.label2.Location = new Point(4, 89);
-            this.label2.Name = "label2";
             // 
             // button1
             // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Font = new Font("Microsoft Sans Serif", 24F);
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(4, 140);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(400, 59);
-            this.button1.TabIndex = 0;
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
             // mobZ

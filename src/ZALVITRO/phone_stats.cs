@@ -50,9 +50,7 @@ namespace SSD_Main.ZALVITRO
         {
             try
             {
-                Logging log = new Logging();
-                log.write("Rufe Geräte ab", false, "phone_stats.cs");
-                dataGridView1.Rows.Clear();
+                    dataGridView1.Rows.Clear();
                 MySqlConnection conn = new MySqlConnection(connStr);
                 conn.Open();
                 MySqlCommand cmd = new MySqlCommand("SELECT * FROM geraete;", conn);
@@ -122,78 +120,51 @@ namespace SSD_Main.ZALVITRO
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(600, 17);
-            this.label1.Name = "label1";
             this.label1.Text = "Geräte Status";
             // 
-            // dataGridView1
+            // dataGridView1: id (versteckt), Gerät, Besitzer
             // 
             this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.dataGridView1.BackgroundColor = Color.White;
             this.dataGridView1.BorderStyle = BorderStyle.None;
-            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-            this.id_dt,
-            this.name_dt,
-            this.besitzer_dt});
+            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.id_dt, this.name_dt, this.besitzer_dt });
             this.dataGridView1.Location = new Point(0, 89);
             this.dataGridView1.MultiSelect = false;
-            this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new Size(1874, 601);
-            this.dataGridView1.TabIndex = 2;
-            // 
-            // id_dt
-            // 
-            this.id_dt.Name = "id_dt";
             this.id_dt.Visible = false;
-            // 
-            // name_dt
-            // 
             this.name_dt.HeaderText = "Gerät";
-            this.name_dt.Name = "name_dt";
             this.name_dt.Width = 300;
-            // 
-            // besitzer_dt
-            // 
             this.besitzer_dt.HeaderText = "Besitzer";
-            this.besitzer_dt.Name = "besitzer_dt";
             this.besitzer_dt.Width = 300;
             // 
             // button1
             // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button1.Font = new Font("Microsoft Sans Serif", 24F);
             this.button1.ForeColor = Color.White;
             this.button1.Location = new Point(0, 17);
-            this.button1.Name = "button1";
             this.button1.Size = new Size(282, 59);
-            this.button1.TabIndex = 0;
             this.button1.Text = "Aktualisieren";
-            this.button1.UseVisualStyleBackColor = false;
             this.button1.Click += new EventHandler(this.button1_Click);
             // 
             // button2
             // 
             this.button2.BackColor = Color.Red;
             this.button2.FlatStyle = FlatStyle.Flat;
-            this.button2.Font = new Font("Microsoft Sans Serif", 24F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.button2.Font = new Font("Microsoft Sans Serif", 24F);
             this.button2.ForeColor = Color.White;
             this.button2.Location = new Point(292, 17);
-            this.button2.Name = "button2";
             this.button2.Size = new Size(282, 59);
-            this.button2.TabIndex = 1;
             this.button2.Text = "Gerät löschen";
-            this.button2.UseVisualStyleBackColor = false;
             this.button2.Click += new EventHandler(this.button2_Click);
             // 
             // phone_stats
             // 
-            this.AutoScaleDimensions = new SizeF(7F, 15F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.dataGridView1);

@@ -3,8 +3,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using SSD_Main.MsgBx;
 using SSD_Main.ZALVITRO;
@@ -19,6 +17,16 @@ namespace SSD_Main.Tests
             return Ui.Run(() => Ui.Field<Control>(o, field).Text);
         }
 
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private static int ZentraleStatus()
+        {
+            return Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0]);
+        }
+
         /// <summary>Wartet, bis Main die Seite T in panel5 zeigt (auf dem UI-Thread erzeugt).</summary>
         private static T Page<T>(Main m) where T : Control
         {
@@ -27,75 +35,38 @@ namespace SSD_Main.Tests
             return page;
         }
 
-        /// <summary>
-        /// Löst die Seiten (statische Instance wie home, mobZ) aus panel5, bevor Ui.CloseMain Main verwirft:
-        /// sonst werden sie mit Main verworfen, und das nächste Main scheitert beim Laden an home.
-        /// </summary>
-        private static void Close(Main m)
-        {
-            Ui.Run(() => Ui.Field<Panel>(m, "panel5").Controls.Clear());
-            Ui.CloseMain(m);
-        }
-
-        /// <summary>
-        /// Ruft einen Handler auf und bestätigt seine Rückfrage mit "Ja". Unter Mono tragen die Ja/OK-Knöpfe
-        /// der MessageBox kein DialogResult, Ui.Accept = true schließt sie daher als Abbrechen; solange hält
-        /// dieser Helfer Ui's Schließer an und klickt selbst den ersten Knopf (Ja/OK).
-        /// </summary>
-        private static string CallConfirmed(object o, string handler)
-        {
-            System.Threading.Timer closer = (System.Threading.Timer)typeof(Ui).GetField("closer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            closer.Change(Timeout.Infinite, Timeout.Infinite);
-            string text = null;
-            try
-            {
-                using (new System.Threading.Timer(_ =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated);
-                    if (box == null || text != null) return;
-                    text = Ui.Field<string>(box, "msgbox_text");
-                    box.BeginInvoke(new Action(() => Ui.Field<Button[]>(box, "buttons")[0].PerformClick()));
-                }, null, 100, 100))
-                    Ui.Call(o, handler, null, EventArgs.Empty);
-                return text;
-            }
-            finally
-            {
-                closer.Change(100, 100);
-            }
-        }
-
         [Fact]
         public void PhoneStatsListsAndDeletesChosenDevice()
         {
-            string name = "Handy " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string name = Unique("Handy ");
             Ui.Sql("INSERT INTO geraete (name, besitzer) VALUES (@0, 'Test');", name);
             Main m = Ui.OpenMain();
             try
             {
-                Ui.Clear();
                 Ui.Click(m, "ribbonButton27_Click");
                 phone_stats page = Page<phone_stats>(m);
                 DataGridView grid = Ui.Field<DataGridView>(page, "dataGridView1");
                 DataGridViewRow row = null;
                 Assert.True(Ui.Until(() => (row = Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[1].Value == name))) != null));
                 Ui.Run(() => grid.CurrentCell = row.Cells[1]);
-                Assert.Contains(name + "\" wirklich gelöscht", CallConfirmed(page, "button2_Click"));
+                Ui.Clear();
+                Ui.Call(page, "button2_Click", null, EventArgs.Empty);
+                Ui.Message(name + "\" wirklich gelöscht");
                 Assert.Empty(Ui.Sql("SELECT * FROM geraete WHERE name=@0;", name));
                 Assert.DoesNotContain(name, Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToList()));
             }
             finally
             {
                 Ui.Sql("DELETE FROM geraete WHERE name=@0;", name);
-                Close(m);
+                Ui.CloseMain(m);
             }
         }
 
         [Fact]
         public void AddPhoneSavesDeviceWithOwner()
         {
-            string owner = "San " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string name = "Handy " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string owner = Unique("San ");
+            string name = Unique("Handy ");
             Ui.Sql("INSERT INTO user_data (name) VALUES (@0);", owner);
             Main m = Ui.OpenMain();
             try
@@ -103,11 +74,7 @@ namespace SSD_Main.Tests
                 Ui.Clear();
                 Ui.Click(m, "ribbonButton28_Click");
                 addPhone f = Ui.Open<addPhone>();
-                Ui.Run(() =>
-                {
-                    Ui.Field<TextBox>(f, "textBox1").Text = name;
-                    Ui.Field<ComboBox>(f, "comboBox1").SelectedItem = owner;
-                });
+                Ui.Run(() => { Ui.Field<TextBox>(f, "textBox1").Text = name; Ui.Field<ComboBox>(f, "comboBox1").SelectedItem = owner; });
                 Ui.Call(f, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("hinzugefügt");
                 Assert.Equal(owner, (string)Ui.Sql("SELECT besitzer FROM geraete WHERE name=@0;", name).Single()[0]);
@@ -116,7 +83,7 @@ namespace SSD_Main.Tests
             {
                 Ui.Sql("DELETE FROM geraete WHERE name=@0;", name);
                 Ui.Sql("DELETE FROM user_data WHERE name=@0;", owner);
-                Close(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -141,10 +108,7 @@ namespace SSD_Main.Tests
         [Fact]
         public void MobZShowsAndSwitchesRow3()
         {
-            object old = Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0];
-            string offDate = Properties.Settings.Default.offDate;
-            // Main's 15:15 check would set status 1 back to 2 while the test runs.
-            Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
+            int old = ZentraleStatus();
             Ui.Sql("UPDATE user_data SET status=2 WHERE id=3;");
             Main m = Ui.OpenMain();
             try
@@ -153,16 +117,15 @@ namespace SSD_Main.Tests
                 mobZ page = Page<mobZ>(m);
                 Assert.True(Ui.Until(() => Text(page, "label2") == "Die mobile Zentrale ist nicht aktiv."));
                 Ui.Call(page, "button1_Click", null, EventArgs.Empty);
-                Assert.Equal(1, Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0]));
+                Assert.Equal(1, ZentraleStatus());
                 Assert.Equal("Die mobile Zentrale ist aktiv.", Text(page, "label2"));
                 Ui.Call(page, "button1_Click", null, EventArgs.Empty);
-                Assert.Equal(2, Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0]));
+                Assert.Equal(2, ZentraleStatus());
             }
             finally
             {
                 Ui.Sql("UPDATE user_data SET status=@0 WHERE id=3;", old);
-                Properties.Settings.Default.offDate = offDate;
-                Close(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -190,7 +153,7 @@ namespace SSD_Main.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
-                Close(m);
+                Ui.CloseMain(m);
                 Directory.Delete(dir, true);
             }
         }
@@ -203,12 +166,12 @@ namespace SSD_Main.Tests
             {
                 Ui.Click(m, "ribbonOrbMenuItem1_Click");
                 checkUpdate f = Ui.Open<checkUpdate>();
-                Assert.True(Ui.Until(() => Text(f, "label1") == "Das Programm ist aktuell (Version 1.0.0)."), Text(f, "label1"));
+                Assert.True(Ui.Until(() => Text(f, "label1") == "Das Programm ist aktuell (Version 1.0.0)."));
                 Ui.Run(() => f.Close());
             }
             finally
             {
-                Close(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -247,7 +210,7 @@ namespace SSD_Main.Tests
             }
             finally
             {
-                Close(m);
+                Ui.CloseMain(m);
             }
         }
 
@@ -265,14 +228,13 @@ namespace SSD_Main.Tests
                 Ui.Run(() => Ui.Field<TextBox>(page, "textBox3").Text = "smtp.test4711");
                 Ui.Call(page, "button1_Click", null, EventArgs.Empty);
                 Ui.Message("nächsten Start");
-                // Eine neue Settings-Instanz liest, was gespeichert ist.
                 Assert.Equal("smtp.test4711", new Properties.Settings().smtp_server);
             }
             finally
             {
                 Properties.Settings.Default.smtp_server = smtp;
                 Properties.Settings.Default.Save();
-                Close(m);
+                Ui.CloseMain(m);
             }
         }
     }
