@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -15,7 +14,6 @@ namespace SSD_Main.MsgBx
         private TextBox textBox1;
         private ComboBox comboBox1;
         private Button button1;
-        private IContainer components = null;
 
         public addPhone()
         {
@@ -76,15 +74,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
@@ -93,32 +82,17 @@ namespace SSD_Main.MsgBx
             this.comboBox1 = new ComboBox();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Location = new Point(20, 23);
             this.label1.Text = "Gerätename";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(20, 58);
             this.label2.Text = "Besitzer";
-            // 
-            // textBox1
-            // 
             this.textBox1.Location = new Point(130, 20);
             this.textBox1.Size = new Size(200, 23);
-            // 
-            // comboBox1
-            // 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.Location = new Point(130, 55);
             this.comboBox1.Size = new Size(200, 23);
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
@@ -126,9 +100,6 @@ namespace SSD_Main.MsgBx
             this.button1.Size = new Size(200, 35);
             this.button1.Text = "Hinzufügen";
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // addPhone
-            // 
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Net;
 using System.Reflection;
@@ -12,7 +11,6 @@ namespace SSD_Main.MsgBx
     {
         private Label label1;
         private Button button1;
-        private IContainer components = null;
 
         public checkUpdate()
         {
@@ -50,29 +48,14 @@ namespace SSD_Main.MsgBx
             this.Close();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.Location = new Point(20, 20);
             this.label1.Size = new Size(340, 50);
             this.label1.Text = "Suche nach Updates ...";
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
@@ -80,9 +63,6 @@ namespace SSD_Main.MsgBx
             this.button1.Size = new Size(100, 35);
             this.button1.Text = "OK";
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // checkUpdate
-            // 
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;

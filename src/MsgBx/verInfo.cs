@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,7 +10,6 @@ namespace SSD_Main.MsgBx
         private Label label1;
         private Label label2;
         private Button button1;
-        private IContainer components = null;
 
         public verInfo()
         {
@@ -28,35 +26,17 @@ namespace SSD_Main.MsgBx
             this.Close();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
             this.label2 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Bold);
             this.label1.Location = new Point(20, 20);
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(22, 60);
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.ForeColor = Color.White;
@@ -64,9 +44,6 @@ namespace SSD_Main.MsgBx
             this.button1.Size = new Size(100, 35);
             this.button1.Text = "OK";
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // verInfo
-            // 
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SSD_Main.log;
@@ -22,7 +21,6 @@ namespace SSD_Main.ZALVITRO
         private TextBox textBox4;
         private TextBox textBox5;
         private Button button1;
-        private IContainer components = null;
 
         public static einstellungen Instance
         {
@@ -69,15 +67,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
@@ -93,16 +82,10 @@ namespace SSD_Main.ZALVITRO
             this.textBox5 = new TextBox();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(0, 17);
             this.label1.Text = "Einstellungen";
-            // 
-            // label2 - label6
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(4, 93);
             this.label2.Text = "Datenbank-Server";
@@ -118,9 +101,6 @@ namespace SSD_Main.ZALVITRO
             this.label6.AutoSize = true;
             this.label6.Location = new Point(4, 233);
             this.label6.Text = "Update-Adresse";
-            // 
-            // textBox1 - textBox5
-            // 
             this.textBox1.Location = new Point(150, 90);
             this.textBox1.Size = new Size(400, 23);
             this.textBox2.Location = new Point(150, 125);
@@ -131,9 +111,6 @@ namespace SSD_Main.ZALVITRO
             this.textBox4.Size = new Size(400, 23);
             this.textBox5.Location = new Point(150, 230);
             this.textBox5.Size = new Size(400, 23);
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.Font = new Font("Microsoft Sans Serif", 24F);
@@ -142,9 +119,6 @@ namespace SSD_Main.ZALVITRO
             this.button1.Size = new Size(282, 59);
             this.button1.Text = "Speichern";
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // einstellungen
-            // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.AddRange(new Control[] { this.label1, this.label2, this.label3, this.label4, this.label5, this.label6,

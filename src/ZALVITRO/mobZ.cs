@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -15,7 +14,6 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private Label label2;
         private Button button1;
-        private IContainer components = null;
 
         public static mobZ Instance
         {
@@ -88,37 +86,19 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
             this.label2 = new Label();
             this.button1 = new Button();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(0, 17);
             this.label1.Text = "Mobile Zentrale";
-            // 
-            // label2
-            // 
             this.label2.AutoSize = true;
             this.label2.Font = new Font("Microsoft Sans Serif", 18F);
             this.label2.Location = new Point(4, 89);
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.Font = new Font("Microsoft Sans Serif", 24F);
@@ -126,9 +106,6 @@ namespace SSD_Main.ZALVITRO
             this.button1.Location = new Point(4, 140);
             this.button1.Size = new Size(400, 59);
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // mobZ
-            // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.button1);

@@ -18,7 +18,6 @@ namespace SSD_Main.ZALVITRO
         private DataGridViewTextBoxColumn id_dt;
         private DataGridViewTextBoxColumn name_dt;
         private DataGridViewTextBoxColumn besitzer_dt;
-        private IContainer components = null;
 
         public static phone_stats Instance
         {
@@ -96,15 +95,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
@@ -116,16 +106,10 @@ namespace SSD_Main.ZALVITRO
             this.button2 = new Button();
             ((ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
-            // 
-            // label1
-            // 
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(600, 17);
             this.label1.Text = "Geräte Status";
-            // 
-            // dataGridView1: id (versteckt), Gerät, Besitzer
-            // 
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.BackgroundColor = Color.White;
             this.dataGridView1.BorderStyle = BorderStyle.None;
@@ -140,9 +124,6 @@ namespace SSD_Main.ZALVITRO
             this.name_dt.Width = 300;
             this.besitzer_dt.HeaderText = "Besitzer";
             this.besitzer_dt.Width = 300;
-            // 
-            // button1
-            // 
             this.button1.BackColor = Color.Blue;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.Font = new Font("Microsoft Sans Serif", 24F);
@@ -151,9 +132,6 @@ namespace SSD_Main.ZALVITRO
             this.button1.Size = new Size(282, 59);
             this.button1.Text = "Aktualisieren";
             this.button1.Click += new EventHandler(this.button1_Click);
-            // 
-            // button2
-            // 
             this.button2.BackColor = Color.Red;
             this.button2.FlatStyle = FlatStyle.Flat;
             this.button2.Font = new Font("Microsoft Sans Serif", 24F);
@@ -162,9 +140,6 @@ namespace SSD_Main.ZALVITRO
             this.button2.Size = new Size(282, 59);
             this.button2.Text = "Gerät löschen";
             this.button2.Click += new EventHandler(this.button2_Click);
-            // 
-            // phone_stats
-            // 
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.dataGridView1);
