@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -74,7 +73,6 @@ namespace SSD_Main.MsgBx
                 MessageBox.Show("Fehler beim Hinzufügen des Gerätes\n\nFehler:\n" + ex.Message, "SSD Gerät hinzufügen", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-
 
         private void InitializeComponent()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Net;
 using System.Reflection;
@@ -46,7 +45,6 @@ namespace SSD_Main.MsgBx
         {
             this.Close();
         }
-
 
         private void InitializeComponent()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -26,7 +25,6 @@ namespace SSD_Main.MsgBx
         {
             this.Close();
         }
-
 
         private void InitializeComponent()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SSD_Main.log;
@@ -68,7 +67,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
@@ -88,9 +86,6 @@ namespace SSD_Main.ZALVITRO
             this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(0, 17);
             this.label1.Text = "Einstellungen";
-            // 
-            // label2 - label6
-            // 
             this.label2.AutoSize = true;
             this.label2.Location = new Point(4, 93);
             this.label2.Text = "Datenbank-Server";
@@ -106,9 +101,6 @@ namespace SSD_Main.ZALVITRO
             this.label6.AutoSize = true;
             this.label6.Location = new Point(4, 233);
             this.label6.Text = "Update-Adresse";
-            // 
-            // textBox1 - textBox5
-            // 
             this.textBox1.Location = new Point(150, 90);
             this.textBox1.Size = new Size(400, 23);
             this.textBox2.Location = new Point(150, 125);

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -84,7 +83,6 @@ namespace SSD_Main.ZALVITRO
                 MessageBox.Show("Fehler beim Schalten der mobilen Zentrale\n\nFehler:\n" + ex.Message, "SSD Mobile Zentrale", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-
 
         private void InitializeComponent()
         {

@@ -95,7 +95,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-
         private void InitializeComponent()
         {
             this.label1 = new Label();
@@ -111,9 +110,6 @@ namespace SSD_Main.ZALVITRO
             this.label1.Font = new Font("Microsoft Sans Serif", 27.75F, FontStyle.Bold);
             this.label1.Location = new Point(600, 17);
             this.label1.Text = "Geräte Status";
-            // 
-            // dataGridView1: id (versteckt), Gerät, Besitzer
-            // 
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.BackgroundColor = Color.White;
             this.dataGridView1.BorderStyle = BorderStyle.None;

@@ -24,7 +24,7 @@ namespace SSD_Main.Tests
 
         private static int ZentraleStatus()
         {
-            return ZentraleStatus();
+            return Convert.ToInt32(Ui.Sql("SELECT status FROM user_data WHERE id=3;").Single()[0]);
         }
 
         // Wartet, bis Main die Seite T in panel5 zeigt (auf dem UI-Thread erzeugt).
