@@ -130,7 +130,7 @@ namespace SSD_Main.Tests
         }
 
         [Fact]
-        public void HelpAndF1OpenChmWithXdgOpen()
+        public void HelpF1AndLogOpenWithXdgOpen()
         {
             // Ein falsches xdg-open vorn im PATH schreibt seine Argumente auf.
             string dir = Path.Combine(Path.GetTempPath(), "xdg" + Guid.NewGuid().ToString("N"));
@@ -145,9 +145,10 @@ namespace SSD_Main.Tests
             {
                 Ui.Click(m, "ribbonButton6_Click");
                 Ui.Call(m, "Main_KeyUp", null, new KeyEventArgs(Keys.F1));
-                Assert.True(Ui.Until(() => File.Exists(args) && File.ReadAllLines(args).Length == 2));
+                Ui.Click(m, "ribbonOrbRecentItem4_Click");
+                Assert.True(Ui.Until(() => File.Exists(args) && File.ReadAllLines(args).Length == 3));
                 string chm = Directory.GetCurrentDirectory() + "/help/Hilfe SSD.chm";
-                Assert.Equal(new[] { chm, chm }, File.ReadAllLines(args));
+                Assert.Equal(new[] { chm, chm, Directory.GetCurrentDirectory() + "/log/log.txt" }, File.ReadAllLines(args).OrderBy(x => x));
                 Assert.True(File.Exists(chm));
             }
             finally
