@@ -15,9 +15,11 @@ namespace SSD_Main.MsgBx
             InitializeComponent();
 
             // Main.getUserData legt das Fenster auf seinem Lade-Thread an und zeigt und schließt es über
-            // Invoke: das Handle entsteht darum auf dem Thread des ersten offenen Fensters (login), der die
-            // Nachrichten verarbeitet.
-            Form open = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            // Invoke: das Handle entsteht darum auf dem Thread des Anmeldefensters, das (versteckt) offen
+            // bleibt, solange das Programm läuft.
+            login open = null;
+            for (int i = 0; i < Application.OpenForms.Count && open == null; i++)
+                open = Application.OpenForms[i] as login;
             if (open != null && open.InvokeRequired)
                 open.Invoke(new MethodInvoker(CreateHandle));
         }

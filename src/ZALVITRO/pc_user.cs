@@ -81,7 +81,7 @@ namespace SSD_Main.ZALVITRO
             this.label1.Location = new Point(300, 17);
             this.label1.Text = "PC Benutzerverwaltung";
             this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.dataGridView1.BackgroundColor = Color.White;
             this.dataGridView1.BorderStyle = BorderStyle.None;
