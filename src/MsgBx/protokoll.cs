@@ -15,7 +15,6 @@ namespace SSD_Main.MsgBx
         private ComboBox comboBox1;
         private TextBox textBox1;
         private Button button1;
-        private IContainer components = null;
 
         private string connStr;
         // alert.id zu jedem Eintrag von comboBox1
@@ -71,9 +70,7 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        /// <summary>
-        /// Speichert den Bericht; ein Einsatz hat einen Bericht, ein vorhandener wird überschrieben.
-        /// </summary>
+        // Speichert den Bericht; ein Einsatz hat einen Bericht, ein vorhandener wird überschrieben.
         private void button1_Click(object sender, EventArgs e)
         {
             if (comboBox1.SelectedIndex < 0)
@@ -107,14 +104,6 @@ namespace SSD_Main.MsgBx
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -15,7 +15,6 @@ namespace SSD_Main.ZALVITRO
         private DataGridView dataGridView1;
         private Button button1;
         private Button button2;
-        private IContainer components = null;
         public static curr_alert Instance
         {
             get
@@ -43,9 +42,7 @@ namespace SSD_Main.ZALVITRO
             getAlerts();
         }
 
-        /// <summary>
-        /// Beendet den gewählten Alarm (state 1) und lädt die Liste neu.
-        /// </summary>
+        // Beendet den gewählten Alarm (state 1) und lädt die Liste neu.
         private void button2_Click(object sender, EventArgs e)
         {
             if (dataGridView1.CurrentRow == null)
@@ -76,9 +73,7 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        /// <summary>
-        /// Lädt die Alarme mit state 0; die Spalten folgen der Tabelle alert.
-        /// </summary>
+        // Lädt die Alarme mit state 0; die Spalten folgen der Tabelle alert.
         private void getAlerts()
         {
             try
@@ -104,14 +99,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -14,7 +14,6 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
-        private IContainer components = null;
         public static history Instance
         {
             get
@@ -42,9 +41,7 @@ namespace SSD_Main.ZALVITRO
             getHistory();
         }
 
-        /// <summary>
-        /// Lädt alle Alarme, den neuesten (höchste id) zuerst; zeit ist Text und taugt nicht zum Sortieren.
-        /// </summary>
+        // Lädt alle Alarme, den neuesten (höchste id) zuerst; zeit ist Text und taugt nicht zum Sortieren.
         private void getHistory()
         {
             try
@@ -72,14 +69,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

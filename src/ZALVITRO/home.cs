@@ -16,7 +16,6 @@ namespace SSD_Main.ZALVITRO
         private Label label2;
         private Label label3;
         private DataGridView dataGridView1;
-        private IContainer components = null;
 
         public static home Instance
         {
@@ -42,9 +41,7 @@ namespace SSD_Main.ZALVITRO
                 getHome();
         }
 
-        /// <summary>
-        /// Zeigt das heutige Datum, die Dienste, deren Zeitraum von-bis heute enthält, und den heutigen Sonderdienst.
-        /// </summary>
+        // Zeigt das heutige Datum, die Dienste, deren Zeitraum von-bis heute enthält, und den heutigen Sonderdienst.
         private void getHome()
         {
             MySqlConnection conn = new MySqlConnection(connStr);
@@ -90,14 +87,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -14,7 +14,6 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
-        private IContainer components = null;
 
         public static sonderdienstplan Instance
         {
@@ -43,9 +42,7 @@ namespace SSD_Main.ZALVITRO
             getPlan();
         }
 
-        /// <summary>
-        /// Lädt alle Zeilen von sonder_dienst neu in die Tabelle.
-        /// </summary>
+        // Lädt alle Zeilen von sonder_dienst neu in die Tabelle.
         private void getPlan()
         {
             MySqlConnection conn = new MySqlConnection(connStr);
@@ -74,14 +71,6 @@ namespace SSD_Main.ZALVITRO
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
