@@ -39,7 +39,7 @@ namespace SSD_Main.Tests
                 ready.Set();
                 // Eine Ausnahme im UI-Thread beendet sonst unter Mono die Nachrichtenschleife.
                 Application.ThreadException += (s, e) => { lock (messages) messages.Add("Ausnahme: " + e.Exception); };
-                // Beenden (Application.Exit) endet die Schleife: sie läuft für die übrigen Tests weiter.
+                // Nach Application.Exit läuft die Schleife weiter.
                 while (true)
                     Application.Run();
             });
@@ -51,9 +51,17 @@ namespace SSD_Main.Tests
             closer = new System.Threading.Timer(_ => CloseBoxes(), null, 100, 100);
         }
 
+        // Andere Threads ändern die Liste: dann erneut lesen.
+        private static List<Form> Forms()
+        {
+            while (true)
+                try { return Application.OpenForms.Cast<Form>().ToList(); }
+                catch (InvalidOperationException) { }
+        }
+
         private static void CloseBoxes()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            foreach (Form f in Forms())
             {
                 if (f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated) continue;
                 lock (messages)
@@ -81,7 +89,7 @@ namespace SSD_Main.Tests
         // Öffnet Main für den PC-Benutzer uid, wie login es tut.
         public static Main OpenMain(int uid = 1)
         {
-            // Die 15:15-Umstellung ist für heute schon gelaufen, sonst ändert sie die Status der Tests.
+            // Die 15:15-Umstellung gilt als gelaufen.
             Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
             return Run(() => { Main m = new Main(uid); m.Show(); return m; });
         }
@@ -93,7 +101,7 @@ namespace SSD_Main.Tests
             {
                 typeof(Main).GetField("isAlertCheckRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
                 typeof(Main).GetField("isGetStatusRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
-                // Die Seiten (home.Instance ...) leben weiter wie im Programm, das Main nie verwirft.
+                // Die Seiten (home.Instance ...) leben weiter wie im Programm.
                 Field<Panel>(m, "panel5").Controls.Clear();
                 m.Dispose();
             });
@@ -130,7 +138,7 @@ namespace SSD_Main.Tests
         public static T Open<T>(int ms = 20000) where T : Form
         {
             T f = null;
-            Until(() => (f = Application.OpenForms.OfType<T>().LastOrDefault()) != null, ms);
+            Until(() => (f = Forms().OfType<T>().LastOrDefault()) != null, ms);
             Assert.NotNull(f);
             return f;
         }
@@ -164,7 +172,7 @@ namespace SSD_Main.Tests
             host.BeginInvoke(new Action(() => mi.Invoke(o, new object[] { null, EventArgs.Empty })));
         }
 
-        // Liest das geteilte Postfach, bis count passende Mails da sind (höchstens 30 s), löscht sie (außer delete ist false) und gibt ihre Texte zurück.
+        // Wartet bis 30 s auf count passende Mails im Postfach, löscht sie (außer delete ist false).
         public static List<string> Mails(Func<string, bool> match, int count = 0, bool delete = true)
         {
             List<string> found = new List<string>();
