@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive
 apt-get update -qq
 apt-get install -y -qq --no-install-recommends mono-devel libgdiplus xvfb xauth mariadb-server mariadb-client \
-  xdg-utils fp-utils python3 imagemagick locales >/dev/null
+  xdg-utils fp-utils xchm python3 imagemagick locales >/dev/null
 # de_DE.UTF-8 für Xlib (Tastatureingabe von Umlauten) und Mono
 sed -i 's/^# *de_DE.UTF-8/de_DE.UTF-8/' /etc/locale.gen && locale-gen >/dev/null
 

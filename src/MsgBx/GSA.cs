@@ -61,7 +61,6 @@ namespace SSD_Main.MsgBx
             // Main setzt Location auf den zweiten Bildschirm, wenn es einen gibt; maximiert füllt das Fenster ihn.
             this.StartPosition = FormStartPosition.Manual;
             this.Text = "SSD Großschadensereignis";
-            this.TopMost = true;
             this.WindowState = FormWindowState.Maximized;
             this.ResumeLayout(false);
         }
