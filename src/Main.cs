@@ -90,7 +90,6 @@ namespace SSD_Main
 
             getUserQuery = new Thread(new ThreadStart(getUserData));
             getUserQuery.SetApartmentState(ApartmentState.STA);
-            getUserQuery.Start();
 
             user_rights = new Thread(new ThreadStart(getUserRights));
             user_rights.SetApartmentState(ApartmentState.STA);
@@ -234,7 +233,7 @@ namespace SSD_Main
                                 Properties.Settings.Default.Save();
                                 Logging log = new Logging();
                                 log.write("Alle Sanitäter außer Dienst", false, "Main.cs");
-                                notifyIcon1.ShowBalloonTip(1000, "Alle Sanitäter sind nun außer Dienst", "15.15 Uhr Dienstschluss für alle Sanitäter. Einen schönen Feierabend noch!", ToolTipIcon.Info);
+                                Invoke(new System.Windows.Forms.MethodInvoker(() => notifyIcon1.ShowBalloonTip(1000, "Alle Sanitäter sind nun außer Dienst", "15.15 Uhr Dienstschluss für alle Sanitäter. Einen schönen Feierabend noch!", ToolTipIcon.Info)));
                             }
                             con.Close();
                         }
@@ -678,6 +677,8 @@ namespace SSD_Main
         #region Events
         private void Main_Load(object sender, EventArgs e)
         {
+            // Erst mit Handle: getUserData legt die Felder per Invoke an.
+            getUserQuery.Start();
             ribbonTab6.Visible = false;
             ribbonTab7.Visible = false;
             ribbonTab8.Visible = false;

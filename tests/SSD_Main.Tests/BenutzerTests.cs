@@ -51,8 +51,6 @@ namespace SSD_Main.Tests
             Ui.Sql("INSERT INTO user_data (name, klasse) VALUES (@0, '9a')", name);
             login l = null;
             Main m = null;
-            // Ladefenster, die von früher verworfenen Main übrig sind, zählen nicht.
-            LoadGetData[] before = Ui.Run(() => Application.OpenForms.OfType<LoadGetData>().ToArray());
             MySqlConnection lockConn = new MySqlConnection("server=" + Properties.Settings.Default.db_server + ";user=root;database=" + Properties.Settings.Default.db_name + ";port=3306;password=DB_PASSWORD_PLACEHOLDER");
             try
             {
@@ -60,7 +58,7 @@ namespace SSD_Main.Tests
                 new MySqlCommand("LOCK TABLES user_data WRITE", lockConn).ExecuteNonQuery();
                 m = Login(out l, "admin", "admin");
                 LoadGetData load = null;
-                Assert.True(Ui.Until(() => (load = Ui.Run(() => Application.OpenForms.OfType<LoadGetData>().Except(before).LastOrDefault(f => f.Visible))) != null));
+                Assert.True(Ui.Until(() => (load = Ui.Run(() => Application.OpenForms.OfType<LoadGetData>().LastOrDefault(f => f.Visible))) != null));
                 Assert.Null(Ui.Field(m, "user"));
                 new MySqlCommand("UNLOCK TABLES", lockConn).ExecuteNonQuery();
                 int rows = Count("SELECT COUNT(*) FROM user_data WHERE NOT id='3'");
@@ -84,7 +82,6 @@ namespace SSD_Main.Tests
         {
             string name = Unique("San");
             Ui.Sql("INSERT INTO user_data (name, klasse, status) VALUES (@0, '9a', 2)", name);
-            // Über die Anmeldung wie im Programm: dort wartet das Laden der Panels, bis Main gezeigt ist.
             login l;
             Main m = Login(out l, "admin", "admin");
             try

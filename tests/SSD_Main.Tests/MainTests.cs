@@ -110,7 +110,6 @@ namespace SSD_Main.Tests
                 Assert.True(visible(restricted, "button2"));
                 Assert.True(visible(restricted, "ribbonButton25"));
 
-                System.Threading.Thread.Sleep(2000);
                 foreach (string f in new[] { "button1", "ribbonButton26", "ribbonButton22", "ribbonPanel18" })
                     Assert.True(visible(full, f), f);
             }

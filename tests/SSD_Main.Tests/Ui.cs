@@ -91,12 +91,21 @@ namespace SSD_Main.Tests
         {
             // Die 15:15-Umstellung gilt als gelaufen.
             Properties.Settings.Default.offDate = DateTime.Now.ToString("dd.MM.yyyy");
-            return Run(() => { Main m = new Main(uid); m.Show(); return m; });
+            return Loaded(Run(() => { Main m = new Main(uid); m.Show(); return m; }));
+        }
+
+        // Wartet auf Lade- und Rechte-Thread: ein vorher verworfenes Main zeigte sonst Fehlerboxen auf ihnen.
+        private static Main Loaded(Main m)
+        {
+            Field<Thread>(m, "getUserQuery").Join();
+            Field<Thread>(m, "user_rights").Join();
+            return m;
         }
 
         // Hält die Hintergrund-Threads von Main an und schließt es.
         public static void CloseMain(Main m)
         {
+            Loaded(m);
             Run(() =>
             {
                 typeof(Main).GetField("isAlertCheckRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, false);
