@@ -93,7 +93,6 @@ namespace SSD_Main
 
             user_rights = new Thread(new ThreadStart(getUserRights));
             user_rights.SetApartmentState(ApartmentState.STA);
-            user_rights.Start();
 
             status_tread = new Thread(new ThreadStart(getStatus));
             status_tread.SetApartmentState(ApartmentState.STA);
@@ -124,7 +123,7 @@ namespace SSD_Main
                 MySqlCommand cmd = new MySqlCommand(sql, conn);
                 cmd.Parameters.AddWithValue("@id", user_id.ToString());
                 MySqlDataReader rdr = cmd.ExecuteReader();
-                if(rdr.Read())
+                if(rdr.Read()) Invoke(new System.Windows.Forms.MethodInvoker(() =>
                 {
                     if(rdr[4].ToString() == "0")
                     {
@@ -198,7 +197,7 @@ namespace SSD_Main
                             ribbonPanel18.Visible = false;
                         }
                     }
-                }
+                }));
                 
                 conn.Close();
             }
@@ -214,10 +213,10 @@ namespace SSD_Main
         #region selbtslaufende Funktionen
         private async void alert_checkAsync()
         {
-            try
+            await Task.Delay(1000);
+            while (isAlertCheckRunning)
             {
-                await Task.Delay(1000);
-                while (isAlertCheckRunning)
+                try
                 {
                     if(Properties.Settings.Default.offDate != DateTime.Now.ToString("dd.MM.yyyy"))
                     {
@@ -248,8 +247,8 @@ namespace SSD_Main
 
                     if (messageCount > 0)
                     {
-                        int i = messageCount;
                         // Download the message
+                        for (int i = messageCount; i > 0; i--)
                         {
                             OpenPop.Mime.Message message = client.GetMessage(i);
                             string msg = message.FindFirstPlainTextVersion().GetBodyAsText();
@@ -296,18 +295,17 @@ namespace SSD_Main
                     }
                     rdr.Close();
                     con1.Close();
-
-                    await Task.Delay(10000);
                 }
-            }
-            catch (Exception ex)
-            {
-                if(isAlertCheckRunning)
+                catch (Exception ex)
                 {
-                    Logging log = new Logging();
-                    log.write("Hintergrundabfragen Fehler: " + ex.Message, true, "Main.cs");
-                    MessageBox.Show("Fehler bei dfer Hinergrundabfrage.\n\nFehler:\n" + ex.Message, "SSD Hintergrundabfrage-01", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if(isAlertCheckRunning)
+                    {
+                        Logging log = new Logging();
+                        log.write("Hintergrundabfragen Fehler: " + ex.Message, true, "Main.cs");
+                        MessageBox.Show("Fehler bei dfer Hinergrundabfrage.\n\nFehler:\n" + ex.Message, "SSD Hintergrundabfrage-01", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
+                await Task.Delay(10000);
             }
         }
 
@@ -332,7 +330,7 @@ namespace SSD_Main
                         {
                             if (user != null)
                             {
-                                int i = (name.IndexOf(rdr[3].ToString()));
+                                int i = (id.IndexOf(t));
                                 if (user[i].InvokeRequired)
                                 {
                                     user[i].Invoke(new System.Windows.Forms.MethodInvoker(() => {
@@ -495,7 +493,7 @@ namespace SSD_Main
                             l1.Click += new System.EventHandler(this.l1_Click);
                             user[i].Controls.Add(l1);
                             groupBox1.Controls.Add(user[i]);
-                            groupBox1.Size = new Size(posX+20, user[i].Size.Height- 60);
+                            groupBox1.Size = new Size(posX+20, user[i].Size.Height+ 60);
                         }
                     }));
                 }else
@@ -677,8 +675,9 @@ namespace SSD_Main
         #region Events
         private void Main_Load(object sender, EventArgs e)
         {
-            // Erst mit Handle: getUserData legt die Felder per Invoke an.
+            // Erst mit Handle: getUserData und getUserRights ändern die Felder per Invoke.
             getUserQuery.Start();
+            user_rights.Start();
             ribbonTab6.Visible = false;
             ribbonTab7.Visible = false;
             ribbonTab8.Visible = false;
@@ -1073,6 +1072,7 @@ namespace SSD_Main
                         sendBen(rdr[0].ToString(), "Sonderdienst", "Der Sonderdienstplan ist ab SOFORT in Kraft");
                     }
                 }
+                conn.Close();
                 ribbonTab9.Visible = true;
                 ribbonButton33.Checked = true;
                 Properties.Settings.Default.SDienstDate = DateTime.Now.ToString("dd.MM.yyyy");

@@ -90,11 +90,11 @@ namespace SSD_Main.ZALVITRO
                     int yearFirstDay = calendar.GetYear(firstDay);
                     int yearThisYear = calendar2.GetYear(today);
 
-                    // Rows from the current year are shown from this week on, and only when both
-                    // medic columns are filled.
+                    // Rows from this week on, this year or later, are shown only when both medic
+                    // columns are filled.
                     if (weekFirstDay >= thisWeek)
                     {
-                        if (yearFirstDay == yearThisYear)
+                        if (yearFirstDay >= yearThisYear)
                         {
                             if (dr[1].ToString() != "" && dr[2].ToString() != "")
                             {

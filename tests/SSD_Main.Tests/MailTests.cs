@@ -31,28 +31,29 @@ namespace SSD_Main.Tests
         [Fact]
         public void SekMailShowsAlertWithItsTextAndIsDeleted()
         {
-            string text = "SEK Einsatz Turnhalle " + Guid.NewGuid().ToString("N");
+            string id = Guid.NewGuid().ToString("N"), text = "SEK Einsatz Turnhalle " + id, server = Properties.Settings.Default.pop3_server;
+            // Der Alarm liegt unter einer neueren Mail, und die erste Abfrage schlägt fehl.
+            Send(text);
+            Ui.Mails(t => t == text, 1, false);
+            Send("BEN/0/Info/" + id);
+            Ui.Mails(t => t.EndsWith(id), 2, false);
+            Ui.Clear();
+            Properties.Settings.Default.pop3_server = "nohost.invalid";
             Main m = Ui.OpenMain();
             try
             {
-                string sent = null;
+                Ui.Message("Hinergrundabfrage");
+                Properties.Settings.Default.pop3_server = server;
                 alert w = null;
-                // Main liest nur die neueste Mail; kommt eine andere danach, wird erneut gesendet.
-                for (int i = 0; i < 3 && w == null; i++)
-                {
-                    sent = text + " " + i;
-                    Send(sent);
-                    Ui.Until(() => (w = Application.OpenForms.OfType<alert>().FirstOrDefault(a => Ui.Field<Label>(a, "label2").Text.Contains(sent))) != null, 30000);
-                }
-                Assert.NotNull(w);
-                Assert.True(Ui.Until(() => Ui.Mails(t => t == sent, 0, false).Count == 0, 15000));
+                Assert.True(Ui.Until(() => (w = Application.OpenForms.OfType<alert>().FirstOrDefault(a => Ui.Field<Label>(a, "label2").Text.Contains(text))) != null, 30000));
+                Assert.True(Ui.Until(() => Ui.Mails(t => t == text, 0, false).Count == 0, 15000));
                 Ui.Click(w, "button1_Click");
                 allert al = Ui.Open<allert>();
                 Ui.Run(() => al.Close());
                 Ui.Click(w, "button2_Click");
                 Assert.True(Ui.Until(() => !Application.OpenForms.OfType<alert>().Contains(w)));
             }
-            finally { Ui.Mails(t => t.Contains(text)); Ui.CloseMain(m); }
+            finally { Properties.Settings.Default.pop3_server = server; Ui.Mails(t => t.EndsWith(id)); Ui.CloseMain(m); }
         }
 
         [Fact]

@@ -82,7 +82,8 @@ namespace SSD_Main.Tests
                 Assert.True(Ui.Run(() => box.Controls.OfType<Panel>().First(p => p.Controls[1].Text == tag + "B").Controls[0].Visible));
                 Assert.DoesNotContain(Ui.Run(() => box.Controls.OfType<Panel>().Select(p => p.Controls[1].Text).ToList()), n => n == "Mobile Zentrale");
 
-                Ui.Sql("UPDATE user_data SET status=2 WHERE name=@0;", tag + "A");
+                // Umbenannt: das Feld folgt der id.
+                Ui.Sql("UPDATE user_data SET status=2, name=@1 WHERE name=@0;", tag + "A", tag + "C");
                 Assert.True(Ui.Until(() => colour(tag + "A") == Color.Gray));
             }
             finally
