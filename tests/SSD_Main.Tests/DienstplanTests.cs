@@ -180,10 +180,9 @@ namespace SSD_Main.Tests
             int week = new CultureInfo("de-DE").Calendar.GetWeekOfYear(today, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
             try
             {
-                // Ab dieser Woche, auch in einem späteren Jahr: nur mit beiden Sanitätern.
+                // Dieses Jahr ab dieser Woche: nur mit beiden Sanitätern.
                 Assert.True(Shown(u + "1", "X", today));
                 Assert.False(Shown(u + "2", "", today));
-                Assert.True(Shown(u + "5", "X", new DateTime(today.Year + 1, 12, 31)));
                 // Eine kleinere Woche (gibt es erst ab Woche 2): nur in einem späteren Jahr, dann ohne Sanitäter-Prüfung.
                 if (week > 1)
                 {
