@@ -330,7 +330,7 @@ namespace SSD_Main
                         {
                             if (user != null)
                             {
-                                int i = (id.IndexOf(t));
+                                int i = id.IndexOf(t);
                                 if (user[i].InvokeRequired)
                                 {
                                     user[i].Invoke(new System.Windows.Forms.MethodInvoker(() => {
@@ -466,7 +466,7 @@ namespace SSD_Main
                             EINSATZ.Text = "EINSATZ";
                             EINSATZ.ForeColor = System.Drawing.Color.White;
                             EINSATZ.Visible = false;
-                            EINSATZ.Font = new Font("Microsoft Sans Serif", (float)11, FontStyle.Bold);
+                            EINSATZ.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold);
                             user[i].Controls.Add(EINSATZ);
 
                             Label l = new Label();
@@ -515,7 +515,7 @@ namespace SSD_Main
                         EINSATZ.Text = "EINSATZ";
                         EINSATZ.ForeColor = System.Drawing.Color.White;
                         EINSATZ.Visible = false;
-                        EINSATZ.Font = new Font("Microsoft Sans Serif", (float)11, FontStyle.Bold);
+                        EINSATZ.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold);
                         user[i].Controls.Add(EINSATZ);
 
                         Label l = new Label();

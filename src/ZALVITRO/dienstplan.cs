@@ -13,11 +13,11 @@ namespace SSD_Main.ZALVITRO
         private Label label1;
         private DataGridView dataGridView1;
         private Button button1;
-        private DataGridViewTextBoxColumn id_dt;
-        private DataGridViewTextBoxColumn sw_dt;
+        private DataGridViewTextBoxColumn san1_dt;
+        private DataGridViewTextBoxColumn san2_dt;
         private DataGridViewTextBoxColumn Vertretung1;
         private DataGridViewTextBoxColumn Vertretung2;
-        private DataGridViewTextBoxColumn alert_usr_dt;
+        private DataGridViewTextBoxColumn von_bis_dt;
         private IContainer components = null;
         /// <summary>
         /// Created on first access and reused afterwards.
@@ -84,11 +84,10 @@ namespace SSD_Main.ZALVITRO
                     int weekFirstDay = calendar.GetWeekOfYear(firstDay, System.Globalization.CalendarWeekRule.FirstDay, DayOfWeek.Monday);
 
                     DateTime today = DateTime.Today;
-                    var calendar2 = new System.Globalization.CultureInfo("de-DE").Calendar;
-                    int thisWeek = calendar2.GetWeekOfYear(today, System.Globalization.CalendarWeekRule.FirstDay, DayOfWeek.Monday);
+                    int thisWeek = calendar.GetWeekOfYear(today, System.Globalization.CalendarWeekRule.FirstDay, DayOfWeek.Monday);
 
                     int yearFirstDay = calendar.GetYear(firstDay);
-                    int yearThisYear = calendar2.GetYear(today);
+                    int yearThisYear = calendar.GetYear(today);
 
                     // Rows from this week on, this year or later, are shown only when both medic
                     // columns are filled.
@@ -144,11 +143,11 @@ namespace SSD_Main.ZALVITRO
         {
             this.label1 = new Label();
             this.dataGridView1 = new DataGridView();
-            this.id_dt = new DataGridViewTextBoxColumn();
-            this.sw_dt = new DataGridViewTextBoxColumn();
+            this.san1_dt = new DataGridViewTextBoxColumn();
+            this.san2_dt = new DataGridViewTextBoxColumn();
             this.Vertretung1 = new DataGridViewTextBoxColumn();
             this.Vertretung2 = new DataGridViewTextBoxColumn();
-            this.alert_usr_dt = new DataGridViewTextBoxColumn();
+            this.von_bis_dt = new DataGridViewTextBoxColumn();
             this.button1 = new Button();
             ((ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
@@ -173,11 +172,11 @@ namespace SSD_Main.ZALVITRO
             this.dataGridView1.BorderStyle = BorderStyle.None;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-            this.id_dt,
-            this.sw_dt,
+            this.san1_dt,
+            this.san2_dt,
             this.Vertretung1,
             this.Vertretung2,
-            this.alert_usr_dt});
+            this.von_bis_dt});
             this.dataGridView1.Location = new Point(0, 89);
             this.dataGridView1.Margin = new Padding(4, 3, 4, 3);
             this.dataGridView1.MaximumSize = new Size(1874, 608);
@@ -186,23 +185,23 @@ namespace SSD_Main.ZALVITRO
             this.dataGridView1.TabIndex = 4;
             this.dataGridView1.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
             // 
-            // id_dt
+            // san1_dt
             // 
-            this.id_dt.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            this.id_dt.Frozen = true;
-            this.id_dt.HeaderText = "Sanitäter 1";
-            this.id_dt.MinimumWidth = 120;
-            this.id_dt.Name = "id_dt";
-            this.id_dt.Width = 120;
+            this.san1_dt.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            this.san1_dt.Frozen = true;
+            this.san1_dt.HeaderText = "Sanitäter 1";
+            this.san1_dt.MinimumWidth = 120;
+            this.san1_dt.Name = "san1_dt";
+            this.san1_dt.Width = 120;
             // 
-            // sw_dt
+            // san2_dt
             // 
-            this.sw_dt.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            this.sw_dt.Frozen = true;
-            this.sw_dt.HeaderText = "Sanitäter 2";
-            this.sw_dt.MinimumWidth = 120;
-            this.sw_dt.Name = "sw_dt";
-            this.sw_dt.Width = 120;
+            this.san2_dt.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            this.san2_dt.Frozen = true;
+            this.san2_dt.HeaderText = "Sanitäter 2";
+            this.san2_dt.MinimumWidth = 120;
+            this.san2_dt.Name = "san2_dt";
+            this.san2_dt.Width = 120;
             // 
             // Vertretung1
             // 
@@ -218,14 +217,14 @@ namespace SSD_Main.ZALVITRO
             this.Vertretung2.Name = "Vertretung2";
             this.Vertretung2.Width = 96;
             // 
-            // alert_usr_dt
+            // von_bis_dt
             // 
-            this.alert_usr_dt.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            this.alert_usr_dt.Frozen = true;
-            this.alert_usr_dt.HeaderText = "Von bis";
-            this.alert_usr_dt.MinimumWidth = 120;
-            this.alert_usr_dt.Name = "alert_usr_dt";
-            this.alert_usr_dt.Width = 120;
+            this.von_bis_dt.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            this.von_bis_dt.Frozen = true;
+            this.von_bis_dt.HeaderText = "Von bis";
+            this.von_bis_dt.MinimumWidth = 120;
+            this.von_bis_dt.Name = "von_bis_dt";
+            this.von_bis_dt.Width = 120;
             // 
             // button1
             // 

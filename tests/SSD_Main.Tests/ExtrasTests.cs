@@ -1,4 +1,4 @@
-// Geräte, mobile Zentrale, Hilfe, Updates, Versions-Info, Einstellungen (Issue 7).
+// Geräte, mobile Zentrale, Hilfe, Updates, Versions-Info, Einstellungen.
 using System;
 using System.Diagnostics;
 using System.IO;
