@@ -650,6 +650,7 @@ namespace SSD_Main
             {
                 isAlertCheckRunning = false;
                 isGetStatusRunning = false;
+                notifyIcon1.Dispose();
             }
         }
 
